@@ -1,0 +1,60 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+namespace ZenriVel.PixelEditor
+{
+    //----------------------------------------
+
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            try
+            {
+                // Returns null rather than throwing when the ProgID is not registered, which is
+                // the normal path when the sequencing suite is absent.
+                Type seqType = Type.GetTypeFromProgID("WellaVex.Sequence");
+                if (seqType != null)
+                {
+                    // The editor starts only when the sequence COM class is registered.
+                    MainStart();
+                    return;
+                }
+
+                // Reached when the lookup returned null; the message has no exception detail to
+                // append.
+                MessageBox.Show(
+                    "An error occurred while trying to start the Pixel Editor.\r\n" +
+                    "The Lumetra Show Studio must be installed on this \r\n" +
+                    "computer in order for the Pixel Editor to run.\r\n" +
+                    "If it is missing, please install it first.",
+                    "Error");
+            }
+            catch (COMException ex)
+            {
+                // A COM failure during the check gets the same advice plus the exception text.
+                MessageBox.Show(
+                    "An error occurred while trying to start the Pixel Editor.\r\n" +
+                    "The Lumetra Show Studio must be installed on this \r\n" +
+                    "computer in order for the Pixel Editor to run.\r\n" +
+                    "If it is missing, please install it first.\r\n\r\n" +
+                    ex.Message,
+                    "Error");
+            }
+        }
+        static void MainStart()
+        {
+            // Must run before any form is created, or visual styles and text rendering settings do
+            // not apply.
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            var form1 = new Form1();
+            Application.Run(form1);
+        }
+    }
+}
