@@ -5,7 +5,7 @@ using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
 using ZenriVel.DotNetShared;
-using RiffLibrary;
+using RiffLib;
 
 
 namespace ZenriVel.PixelEditor.Core
@@ -219,7 +219,7 @@ namespace ZenriVel.PixelEditor.Core
 			{
 				// Only directly sequenced props are checked for shared channels; props using other
 				// sequence methods never produce a warning.
-				if (prop.SequenceMethod == PropSequenceMethod.DirectSequence)
+				if (prop.SequenceMethod == PropSequenceMethod.PixelEditor)
 				{
 					foreach (PropNodeClass node in prop.NodeList)
 					{

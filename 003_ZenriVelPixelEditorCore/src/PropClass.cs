@@ -22,7 +22,7 @@ namespace ZenriVel.PixelEditor.Core
               "Tree 360 wedges", "Tree 360 up&over", 
               "Window Frame", "Wreath" };
 
-        private PropStringType _StringType = PropStringType.Single;
+        private PropStringType _StringType = PropStringType.Traditional;
         private string _RgbOrder = "RGB order";
         private float _ScaleX = 1.0f;
         private float _ScaleY = 1.0f;
@@ -645,7 +645,7 @@ namespace ZenriVel.PixelEditor.Core
         /// </summary>
         public int ChannelsPerNode()
         {
-            if (StringType != PropStringType.Single) return 3;
+            if (StringType != PropStringType.Traditional) return 3;
             if (TraditionalType != default(PropTraditionalType)) return 1;
 
              return TraditionalColorList.Count;
@@ -1687,7 +1687,7 @@ namespace ZenriVel.PixelEditor.Core
             int chPerNode = ChannelsPerNode();
             int i;
 
-            if (StringType == PropStringType.Single)
+            if (StringType == PropStringType.Traditional)
             {
                 // Single-color grids always read the channel grid one entry per channel, indexed
                 // by the cell's string number.
@@ -1783,7 +1783,7 @@ namespace ZenriVel.PixelEditor.Core
             s.AppendLine("<tr><td>Shape:</td><td>" + Shape + "</td></tr>");
             string stringType = StringType.ToString();
             if (StringType == PropStringType.RGB) stringType += " (" + RgbOrder.ToString().Replace("_", " ") + ")";
-            if (StringType == PropStringType.Single) stringType += " (" + TraditionalType.ToString().Replace("_", " ") + " - " + TraditionalColors + ")";
+            if (StringType == PropStringType.Traditional) stringType += " (" + TraditionalType.ToString().Replace("_", " ") + " - " + TraditionalColors + ")";
             s.AppendLine("<tr><td>String Type:</td><td>" + stringType + "</td></tr>");
             s.AppendLine("<tr><td>Start Location:</td><td>" + StartLocation + "</td></tr>");
             s.AppendLine("<tr><td>Network:</td><td>" + DeviceType + "</td></tr>");

@@ -15,9 +15,9 @@ namespace ZenriVel.PixelEditor.Core {
             var dev = devtype.ToString();
             switch (devtype) {
                 case RALLEREXDeviceType.RALLEREX: //want to output net letters, start at A
-                    // A netnum of 0 is the regular network, and netnum n prints as 'A'+n. For
-                    // example, 1 gives "Aux B".
-                    var net = netnum == 0 ? "Regular" : "Aux " + (char)('A' + netnum);
+                    // A netnum of 0 is the regular network, and netnum n prints as 'A'+n-1. For
+                    // example, 1 gives "Aux A".
+                    var net = netnum == 0 ? "Regular" : "Aux " + (char)('A' + netnum - 1);
                     // The unit is shown as two hex digits, so 10 prints as "0A".
                     var unit = unitnum.ToString("X2"); //hex code
                     return dev + "-" + net + "-unit " + unit + "-circuit " + circuit; //no circuit leading zero

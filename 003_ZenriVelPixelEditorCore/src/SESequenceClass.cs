@@ -116,7 +116,7 @@ namespace ZenriVel.PixelEditor.Core
                 for (int i = 0; i < chgroup.ChannelGroupCount; i++)
                 {
                     IChannelGroup childGroup = chgroup.channelGroup(i);
-                    if (childGroup.ChannelGroupType == enumChannelGroupType.CHANNEL_GROUP_TYPE_MONO_CHANNEL)
+                    if (childGroup.ChannelGroupType == enumChannelGroupType.CHANNEL_GROUP_TYPE_CHANNEL)
                     {
                         // Mono-channel groups are assumed to also implement IChannel.
                         IChannel childChannel = childGroup as IChannel;
@@ -152,9 +152,7 @@ namespace ZenriVel.PixelEditor.Core
                     }
                     else
                     {
-                        // The recursive call's warnings are discarded, so conflicts in nested
-                        // groups are never reported.
-                        LoadChannelDictionaries(childGroup, genWarnings);
+                        sb.Append(LoadChannelDictionaries(childGroup, genWarnings));
                     }
                 }
             }

@@ -888,7 +888,7 @@ namespace ZenriVel.PixelEditor.Core
             // node wrt to the preview, instead of the group 
             foreach (PropClass prop in rgbMix.PropOrGroup.GetPropList())
             {
-                if (prop.StringType == StringTypes.Traditional)
+                if (prop.StringType == PropStringType.Traditional)
                 {
                     foreach (PropNodeClass node in prop.NodeList)
                     {

@@ -321,7 +321,7 @@ namespace ZenriVel.PixelEditor.Core {
             // Unknown channel values fall through to the mixed color. The left and right channels
             // skip sparkle and the brightness mode but are still darkened by Brightness.
             default:
-            case MixChannel.mixed:
+            case MixChannel.combined:
                 c = GetMixedColor(x, y, MixType, MixPercent);
                 break;
             case MixChannel.left:

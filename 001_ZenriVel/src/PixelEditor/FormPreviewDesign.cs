@@ -1604,9 +1604,7 @@ namespace ZenriVel.PixelEditor
             var propList = SelectedItems();
             foreach (var prop in propList)
                 middle += prop.CenterY;
-            // This divides by the count of list items, not by propList.Count, and the two differ
-            // when a group expands to several props.
-            float middleAvg = middle / listBoxProps.SelectedItems.Count;
+            float middleAvg = middle / propList.Count;
             Core.UndoRedoOperation<RotateStruct> undoRotate = null;
             Core.UndoRedoOperation<PropPoint> undoMove = null;
             using (m_UndoRedo.StartTransaction("Align Middle"))

@@ -18,11 +18,11 @@ namespace ZenriVel.PixelEditor
             group.Name = textBoxName.Text.Trim();
             if (radioButtonH.Checked)
             {
-                group.Arrangement = PropGroupArrangement.RowMajor;
+                group.Arrangement = PropGroupArrangement.Horizontal;
             }
             else if (radioButtonV.Checked)
             {
-                group.Arrangement = PropGroupArrangement.ColumnMajor;
+                group.Arrangement = PropGroupArrangement.Vertical;
             }
             else
             {
@@ -41,10 +41,10 @@ namespace ZenriVel.PixelEditor
             // An arrangement not listed here leaves the radio buttons unchanged.
             switch (group.Arrangement)
             {
-                case PropGroupArrangement.RowMajor:
+                case PropGroupArrangement.Horizontal:
                     radioButtonH.Checked = true;
                     break;
-                case PropGroupArrangement.ColumnMajor:
+                case PropGroupArrangement.Vertical:
                     radioButtonV.Checked = true;
                     break;
                 case PropGroupArrangement.Preview:

@@ -67,7 +67,7 @@ namespace ZenriVel.PixelEditor
 
             // Only props sequenced by TARGET are offered, sorted by name, after the fixed DO NOT
             // IMPORT choice.
-            IEnumerable<string> txtBoxItems = Preview.props.ObjecList().Where(p => p.SequenceMethod == PropSequenceMethod.TARGET).OrderBy(p => p.Name).Select(p => p.Name);
+            IEnumerable<string> txtBoxItems = Preview.props.ObjecList().Where(p => p.SequenceMethod == PropSequenceMethod.PixelEditor).OrderBy(p => p.Name).Select(p => p.Name);
             DataGridViewComboBoxColumn rallerexBox = (DataGridViewComboBoxColumn)dataGridView1.Columns[1];
             rallerexBox.Items.Add("DO NOT IMPORT");
             rallerexBox.Items.AddRange(txtBoxItems.ToArray());

@@ -176,18 +176,6 @@ namespace ZenriVel.PixelEditor
 
         #region Preview Controls
 
-        /// <summary>
-        /// The numeric values are not in the order the members are declared; code comparing or
-        /// casting them should go by value.
-        /// </summary>
-        enum PlayStateEnum
-        {
-            Stopped = 0,
-            Playing = 2,
-            Paused = 1
-        }
-        
-
         private void toolStripSplitButtonTimingGrid_DropDownOpening(object sender, EventArgs e)
         {
             // Menu checks are refreshed from the control's properties each time the drop-down
@@ -212,22 +200,22 @@ namespace ZenriVel.PixelEditor
         {
             // Play All plays the visible rows over the full time span; Play Visible limits
             // playback to the visible columns.
-            PlayPreview(PlaybackRange.VisibleRows);
+            PlayPreview(PlaybackRange.full);
         }
 
         private void toolStripButtonPlayFromHere_Click(object sender, EventArgs e)
         {
-            PlayPreview(PlaybackRange.PlayFromHere);
+            PlayPreview(PlaybackRange.visible2end);
         }
 
         private void toolStripButtonPlayToHere_Click(object sender, EventArgs e)
         {
-            PlayPreview(PlaybackRange.PlayToHere);
+            PlayPreview(PlaybackRange.beginning2visible);
         }
 
         private void toolStripButtonPlayVisible_Click(object sender, EventArgs e)
         {
-            PlayPreview(PlaybackRange.VisibleColumns);
+            PlayPreview(PlaybackRange.visible);
         }
 
         private void previewDesignToolStripMenuItem_Click(object sender, EventArgs e)

@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
@@ -18,7 +20,19 @@ namespace ZenriVel.PixelEditor
             {
                 // Returns null rather than throwing when the ProgID is not registered, which is
                 // the normal path when the sequencing suite is absent.
-                Type seqType = Type.GetTypeFromProgID("WellaVex.Sequence");
+                Type seqType;
+                try
+                {
+                    seqType = Type.GetTypeFromProgID("WellaVex.Sequence");
+                }
+                catch (NotImplementedException)
+                {
+                    // No COM here (Mono): the class is looked up by its ProgId among the editor's
+                    // own referenced assemblies.
+                    seqType = typeof(Program).Assembly.GetReferencedAssemblies().Select(Assembly.Load)
+                        .Where(a => !a.GlobalAssemblyCache).SelectMany(a => a.GetTypes())
+                        .FirstOrDefault(t => (Attribute.GetCustomAttribute(t, typeof(ProgIdAttribute)) as ProgIdAttribute)?.Value == "WellaVex.Sequence");
+                }
                 if (seqType != null)
                 {
                     // The editor starts only when the sequence COM class is registered.

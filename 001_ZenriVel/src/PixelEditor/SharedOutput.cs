@@ -226,14 +226,14 @@ namespace ZenriVel.PixelEditor
                     // that picks a lighting color using the playback data and paints the preview bulbs.
                     switch (prop.StringType)
                     {
-                        case PropStringType.Tradition:
+                        case PropStringType.Traditional:
                             {
                                 // Traditional props need at least one color to play on. Otherwise this is useless.
                                 if (prop.TraditionalColorList.Count > 0)
                                 {
                                     switch (prop.TraditionalType)
                                     {
-                                        case PropTraditionalType.Single:
+                                        case PropTraditionalType.Channel_per_color:
                                             foreach (PropNodeClass node in prop.NodeList)
                                             {
                                                 List<Color> colorList = new List<Color>();
@@ -271,7 +271,7 @@ namespace ZenriVel.PixelEditor
                                             }
                                             break;
 
-                                        case PropTraditionalType.Every:
+                                        case PropTraditionalType.Multicolor_string_1_ch:
                                             foreach (PropNodeClass node in prop.NodeList)
                                             {
                                                 // Build a list of colors from what's playing and use it for every pixel
@@ -306,7 +306,7 @@ namespace ZenriVel.PixelEditor
                                             }
                                             break;
 
-                                        case PropTraditionalType.Noise:
+                                        case PropTraditionalType.Strobe_string_1_ch:
                                             foreach (PropNodeClass node in prop.NodeList)
                                             {
                                                 // Read the single channel value for this node
@@ -316,9 +316,7 @@ namespace ZenriVel.PixelEditor
                                                 // Send individual lighting commands to the lights if need be.
                                                 if (sendLightingCommands)
                                                 {
-                                                    // The raw intensity is sent here without
-                                                    // ApplyDimmingCurve, unlike the other play types.
-                                                    SetLightingChannel(node.Channels[0], intensity);
+                                                    SetLightingChannel(node.Channels[0], prop.ApplyDimmingCurve(intensity));
                                                 }
 
                                                 // Change the bitmap bulb colors.
@@ -338,7 +336,7 @@ namespace ZenriVel.PixelEditor
                             break;
 
                         case PropStringType.RGB:
-                        case PropStringType.SeqColor:
+                        case PropStringType.DumbRGB:
                             foreach (PropNodeClass node in prop.NodeList)
                             {
                                 // With RGB data type, we don't even have to harmony darken since the user can adjust the colors and choose our the gamma curves are set.
@@ -408,7 +406,7 @@ namespace ZenriVel.PixelEditor
             {
                 // If we're unselected and the prop is traditional, 
                 // use the actual colors for the underlying prop in the display
-                if (!isSelected && prop.StringType == PropStringType.Tradition && prop.TraditionalColorList.Count > 0)
+                if (!isSelected && prop.StringType == PropStringType.Traditional && prop.TraditionalColorList.Count > 0)
                 {
                     // When unselected, traditional props show their own colors. Any other case
                     // uses the single selection color.
@@ -431,7 +429,7 @@ namespace ZenriVel.PixelEditor
             }
 
             // In case its the first node of a pixel color string
-            if (prop.StringType == PropStringType.SeqColor)
+            if (prop.StringType == PropStringType.DumbRGB)
             {
                 // The marker is only drawn when the prop has more than one node.
                 if (counter > 1)
@@ -459,11 +457,11 @@ namespace ZenriVel.PixelEditor
         private static int PaintPropNodeMix(PropNodeClass node, PropClass prop, Color effectColor, RectangleF sizeAndOffset, bool sendLightingCommands)
         {
             List<Color> lightingColorList = new List<Color>();
-            if (prop.StringType == PropStringType.Tradition)
+            if (prop.StringType == PropStringType.Traditional)
             {
                 switch (prop.TraditionalType)
                 {
-                    case PropTraditionalType.Single:
+                    case PropTraditionalType.Channel_per_color:
                         for (int channelIdx = 0; channelIdx < prop.TraditionalColorList.Count; channelIdx++)
                         {
                             // Get the traditional color at this channel 
@@ -483,7 +481,7 @@ namespace ZenriVel.PixelEditor
                         }
                         break;
 
-                    case PropTraditionalType.Every:
+                    case PropTraditionalType.Multicolor_string_1_ch:
                         {
                             // Pull the brightness out of the mixer value and apply this against all 
                             // the channels. In this mode brightness acts on all the channels, so red
@@ -504,7 +502,7 @@ namespace ZenriVel.PixelEditor
                         }
                         break;
 
-                    case PropTraditionalType.Noise:
+                    case PropTraditionalType.Strobe_string_1_ch:
                         // Because noise just passes the picked color through, pick a black - i.e. blank - lightingColor
                         lightingColorList.Add(Color.Black);
                         break;
@@ -613,7 +611,7 @@ namespace ZenriVel.PixelEditor
                                 vertOffset += props[propIdx].BufferHt;
                             }
                             break;
-                        case PropGroupArrangement.Custom:
+                        case PropGroupArrangement.Preview:
                             // Display uses bulb screen coordinates rathter than the bitmap
                             int multiplier = group.PreviewResMultiplier;
 

@@ -50,6 +50,11 @@ namespace BelmeVan
         bool IsFixed { get; }
         bool CanDragTiming { get; }
         void DragTiming([In] int index, [In] int centisecond, [In] int centisecondLimit);
+
+        /// <summary>
+        /// Timing name
+        /// </summary>
+        string Name {[return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] get;[param: global::System.Runtime.InteropServices.InAttribute()] [param: System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.BStr)] set; }
     };
 
     // BelmeVan.h line 1123 
@@ -76,6 +81,15 @@ namespace BelmeVan
         int Network { get; [param: In] set; }
         bool PhysicalSettingsAreComplete { get; }
         string DeviceTypeName { [return: MarshalAs(UnmanagedType.BStr)] get; }
+
+        /// <summary>
+        /// Colour components are each a byte from 0 to 255.
+        /// </summary>
+        byte ColorRed { get; }
+
+        byte ColorGreen { get; }
+
+        byte ColorBlue { get; }
     };
 
     // BelmeVan.h line 1320 
