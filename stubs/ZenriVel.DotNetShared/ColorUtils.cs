@@ -30,7 +30,7 @@ namespace ZenriVel.DotNetShared
 
         /// <summary>LayeredPercentram blends c1 into c2 by percent (0 = all c1); Layered shows c1 where
         /// it is lit, else c2; Mask blacks out c1 where c2 is lit; Unmask shows c1 only where c2 is
-        /// lit; anything else averages.</summary>
+        /// lit; anything else averages the lit colours.</summary>
         public static Color MixColors(Color c1, Color c2, MixType mixType, int mixPercent)
         {
             bool lit1 = c1.R + c1.G + c1.B > 0, lit2 = c2.R + c2.G + c2.B > 0;
@@ -47,7 +47,7 @@ namespace ZenriVel.DotNetShared
                 case MixType.Unmask:
                     return lit2 ? c1 : Color.Black;
                 default:
-                    return MixColors(c1, c2, MixType.LayeredPercentram, 50);
+                    return !lit2 ? c1 : !lit1 ? c2 : MixColors(c1, c2, MixType.LayeredPercentram, 50);
             }
         }
 

@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using ZenriVel.PixelEditor.Core;
 
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace ZenriVel.PixelEditor.Tests
 {
     /// <summary>
@@ -37,7 +39,7 @@ namespace ZenriVel.PixelEditor.Tests
         public static PropClass AddProp(PreviewClass preview, string name, string shape)
         {
             PropClass prop = new PropClass { Name = name, Shape = shape, Parm1 = 1, Parm2 = 10, Parm3 = 0,
-                StringType = PropStringType.RGB, ChannelGrid = "Regular,1,1" };
+                StringType = PropStringType.RGB, ChannelGrid = "Regular,1,1", StartLocation = "Bottom Left" };
             prop.Init();
             preview.props.Add(prop);
             return prop;
