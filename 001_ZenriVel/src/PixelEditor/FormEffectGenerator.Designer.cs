@@ -390,7 +390,7 @@ namespace ZenriVel.PixelEditor
             this.MinimizeBox = false;
             this.Name = "FormEffectGenerator";
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Effect Generator";
             ((System.ComponentModel.ISupportInitialize)(this.trackBarMixPercent)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.trackBarSparkle)).EndInit();

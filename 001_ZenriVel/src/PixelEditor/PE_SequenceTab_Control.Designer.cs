@@ -128,67 +128,73 @@ namespace ZenriVel.PixelEditor
             // 
             // toolStripButtonPlayAll
             // 
-            this.toolStripButtonPlayAll.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.toolStripButtonPlayAll.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.ImageAndText;
             this.toolStripButtonPlayAll.Enabled = false;
             this.toolStripButtonPlayAll.Image = global::ZenriVel.PixelEditor.Properties.Resources.play_all;
             this.toolStripButtonPlayAll.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonPlayAll.Name = "toolStripButtonPlayAll";
             this.toolStripButtonPlayAll.Size = new System.Drawing.Size(23, 22);
+            this.toolStripButtonPlayAll.Text = "Play All";
             this.toolStripButtonPlayAll.ToolTipText = "Play All";
             this.toolStripButtonPlayAll.Click += new System.EventHandler(this.toolStripButtonPlayAll_Click);
             // 
             // toolStripButtonPlayVisible
             // 
-            this.toolStripButtonPlayVisible.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.toolStripButtonPlayVisible.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.ImageAndText;
             this.toolStripButtonPlayVisible.Enabled = false;
             this.toolStripButtonPlayVisible.Image = global::ZenriVel.PixelEditor.Properties.Resources.play_visible;
             this.toolStripButtonPlayVisible.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonPlayVisible.Name = "toolStripButtonPlayVisible";
             this.toolStripButtonPlayVisible.Size = new System.Drawing.Size(23, 22);
+            this.toolStripButtonPlayVisible.Text = "Play Visible";
             this.toolStripButtonPlayVisible.ToolTipText = "Play Visible";
             this.toolStripButtonPlayVisible.Click += new System.EventHandler(this.toolStripButtonPlayVisible_Click);
             // 
             // toolStripButtonPlayFromHere
             // 
-            this.toolStripButtonPlayFromHere.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.toolStripButtonPlayFromHere.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.ImageAndText;
             this.toolStripButtonPlayFromHere.Enabled = false;
             this.toolStripButtonPlayFromHere.Image = global::ZenriVel.PixelEditor.Properties.Resources.play_from_here;
             this.toolStripButtonPlayFromHere.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonPlayFromHere.Name = "toolStripButtonPlayFromHere";
             this.toolStripButtonPlayFromHere.Size = new System.Drawing.Size(23, 22);
+            this.toolStripButtonPlayFromHere.Text = "Play From Here";
             this.toolStripButtonPlayFromHere.ToolTipText = "Play From Here";
             this.toolStripButtonPlayFromHere.Click += new System.EventHandler(this.toolStripButtonPlayFromHere_Click);
             // 
             // toolStripButtonPlayToHere
             // 
-            this.toolStripButtonPlayToHere.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.toolStripButtonPlayToHere.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.ImageAndText;
             this.toolStripButtonPlayToHere.Enabled = false;
             this.toolStripButtonPlayToHere.Image = global::ZenriVel.PixelEditor.Properties.Resources.play_to_here;
             this.toolStripButtonPlayToHere.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonPlayToHere.Name = "toolStripButtonPlayToHere";
             this.toolStripButtonPlayToHere.Size = new System.Drawing.Size(23, 22);
+            this.toolStripButtonPlayToHere.Text = "Play To Here";
             this.toolStripButtonPlayToHere.ToolTipText = "Play To Here";
             this.toolStripButtonPlayToHere.Click += new System.EventHandler(this.toolStripButtonPlayToHere_Click);
             // 
             // toolStripButtonPause
             // 
-            this.toolStripButtonPause.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.toolStripButtonPause.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.ImageAndText;
             this.toolStripButtonPause.Enabled = false;
             this.toolStripButtonPause.Image = global::ZenriVel.PixelEditor.Properties.Resources.pause;
             this.toolStripButtonPause.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonPause.Name = "toolStripButtonPause";
             this.toolStripButtonPause.Size = new System.Drawing.Size(23, 22);
+            this.toolStripButtonPause.Text = "Pause";
             this.toolStripButtonPause.ToolTipText = "Pause";
             this.toolStripButtonPause.Click += new System.EventHandler(this.toolStripButtonPause_Click);
             // 
             // toolStripButtonStop
             // 
-            this.toolStripButtonStop.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.toolStripButtonStop.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.ImageAndText;
             this.toolStripButtonStop.Enabled = false;
             this.toolStripButtonStop.Image = global::ZenriVel.PixelEditor.Properties.Resources.stop;
             this.toolStripButtonStop.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonStop.Name = "toolStripButtonStop";
             this.toolStripButtonStop.Size = new System.Drawing.Size(23, 22);
+            this.toolStripButtonStop.Text = "Stop";
             this.toolStripButtonStop.ToolTipText = "Stop";
             this.toolStripButtonStop.Click += new System.EventHandler(this.toolStripButtonStop_Click);
             // 
@@ -324,7 +330,7 @@ namespace ZenriVel.PixelEditor
             // 
             // toolStripButtonHelp
             // 
-            this.toolStripButtonHelp.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.toolStripButtonHelp.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.ImageAndText;
             this.toolStripButtonHelp.Image = global::ZenriVel.PixelEditor.Properties.Resources.QuestionMark;
             this.toolStripButtonHelp.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolStripButtonHelp.Name = "toolStripButtonHelp";

@@ -715,7 +715,9 @@ namespace ZenriVel.PixelEditor
             }
             IntensityDataStateEnum state = m_seq.IntensityDataState;
             bool ready = state == IntensityDataStateEnum.ready;
-            toolStripLabelPreview.Text = m_seq.HasPreview ? m_seq.PreviewName : "(no preview)";
+            // the state in words too, beside the state's image
+            toolStripLabelPreview.Text = (m_seq.HasPreview ? m_seq.PreviewName : "(no preview)")
+                + (state == IntensityDataStateEnum.calculating ? " (calculating...)" : state == IntensityDataStateEnum.error ? " (calculation failed)" : "");
             toolStripLabelPreview.Image = !m_seq.HasPreview ? Properties.Resources.warning
                 : state == IntensityDataStateEnum.calculating ? Properties.Resources.LoadingAnimation
                 : ready ? Properties.Resources.GreenCircleCheckIcon
