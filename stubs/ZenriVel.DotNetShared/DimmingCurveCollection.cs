@@ -15,6 +15,9 @@ namespace ZenriVel.DotNetShared
 
         public static byte[] LinearCurve { get; } = Enumerable.Range(0, 256).Select(i => (byte)i).ToArray();
 
+        /// <summary>The names of the loaded curves, for the prop dialog's list.</summary>
+        public static IEnumerable<string> Names { get { return curves.Keys.OrderBy(n => n); } }
+
         /// <summary>The named curve; the linear curve when the name is unknown.</summary>
         public static byte[] GetCurve(string name)
         {

@@ -158,12 +158,14 @@ namespace ZenriVel.DotNetShared
             return item;
         }
 
+        /// <summary>The saved properties by name, so that a colour list is read after the colour it names.</summary>
         private static IEnumerable<PropertyInfo> SavedProperties(Type type)
         {
             return type.GetProperties(BindingFlags.Public | BindingFlags.Instance).Where(p =>
                 p.DeclaringType != typeof(SharedObjectBase) && p.CanRead && p.GetIndexParameters().Length == 0
                 && p.GetSetMethod(true) != null && !p.IsDefined(typeof(XmlIgnoreAttribute), true)
-                && TypeDescriptor.GetConverter(p.PropertyType).CanConvertFrom(typeof(string)));
+                && TypeDescriptor.GetConverter(p.PropertyType).CanConvertFrom(typeof(string)))
+                .OrderBy(p => p.Name, StringComparer.Ordinal);
         }
     }
 }

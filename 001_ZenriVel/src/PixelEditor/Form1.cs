@@ -1136,7 +1136,15 @@ namespace ZenriVel.PixelEditor
 
         private void visitZenriVelOnTheWebToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Process.Start("http://www.zenrivel.example/");
+            try
+            {
+                Process.Start("http://www.zenrivel.example/");
+            }
+            catch (System.ComponentModel.Win32Exception ex)
+            {
+                // No program is set up to open web pages.
+                MessageBox.Show(this, "Unable to open the web page.\n\n" + ex.Message, "Pixel Editor");
+            }
         }
 
         private void indexToolStripMenuItem_Click(object sender, EventArgs e)

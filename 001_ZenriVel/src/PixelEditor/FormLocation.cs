@@ -66,7 +66,7 @@ namespace ZenriVel.PixelEditor
 
 	public static class FormLocations
 	{
-		private static readonly Dictionary<string, FormLocation> dicLocations = new Dictionary<string, FormLocation>();
+		private static readonly Dictionary<string, FormLocation> dicLocations = new Dictionary<string, FormLocation>(StringComparer.OrdinalIgnoreCase);
 
 		private static bool fileLoaded = false;
 

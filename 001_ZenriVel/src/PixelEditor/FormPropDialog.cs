@@ -13,6 +13,7 @@ namespace ZenriVel.PixelEditor
         private static readonly string[] Turns = { "CW", "CCW" };
         // Set until Object2Form has filled the form: the layout handlers wait for a whole form.
         private bool m_loading = true;
+        private PropClass m_prop;
 
         public FormPropDialog()
         {
@@ -22,7 +23,7 @@ namespace ZenriVel.PixelEditor
             comboBoxDevice.Items.AddRange(new object[] { RALLEREXDeviceType.None, RALLEREXDeviceType.RALLEREX, RALLEREXDeviceType.DMX });
             ColumnNetwork.Items.AddRange(new SESequenceClass().RallerexNetNames);
             numericUpDownPreviewBulbSize.Maximum = numericUpDownEffectBulbSize.Maximum = PropClass.MaxBulbSize;
-            comboBoxDimmingCurve.Items.Add(DimmingCurveCollection.DefaultCurveName);
+            comboBoxDimmingCurve.Items.AddRange(DimmingCurveCollection.Names.ToArray());
             numericUpDownCustomSize_ValueChanged(this, EventArgs.Empty);
         }
 
@@ -45,6 +46,7 @@ namespace ZenriVel.PixelEditor
 
         public void Object2Form(PropClass prop)
         {
+            m_prop = prop;
             m_loading = true;
             textBoxName.Text = prop.Name;
             textBoxComment.Text = prop.Comment;
@@ -280,9 +282,10 @@ namespace ZenriVel.PixelEditor
                 labels[i].Text = parms[i];
                 labels[i].Visible = numbers[i].Visible = parms[i] != null;
             }
-            // Bulbs are built only while Parm2 is at least 1.
+            // Bulbs are built only while Parm2 is 1 or more, a wreath with a ring, a star with 2 points.
             if (shape == "Bulbs")
                 numericUpDownParm2.Value = 1;
+            numericUpDownParm3.Minimum = shape == "Star" ? 2 : shape == "Wreath" ? 1 : 0;
             comboBoxStartLocation.Items.Clear();
             comboBoxStartLocation.Items.AddRange(starts);
             comboBoxStartLocation.SelectedIndex = 0;
@@ -350,6 +353,11 @@ namespace ZenriVel.PixelEditor
             if (PropName.Length == 0)
             {
                 message = "Prop name is required.";
+                control = textBoxName;
+            }
+            else if (m_prop != null && SharedObjects.previews.ObjecList().Any(p => p.props.FindById(m_prop.id) == m_prop && (p.props.FindByName(PropName) ?? m_prop) != m_prop))
+            {
+                message = "Another prop of the preview is named \"" + PropName + "\" (names must be unique).";
                 control = textBoxName;
             }
             else if (radioButtonTraditional.Checked && checkedListBoxColors.CheckedItems.Count == 0)

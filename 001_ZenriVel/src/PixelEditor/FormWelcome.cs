@@ -61,7 +61,7 @@ namespace ZenriVel.PixelEditor
             // selects the one color defined in \colortbl, and \cf0 restores the default.
             this.richTextBox1.Rtf = @"{\rtf1\ansi\ansicpg1252\deff0\deflang1033\deflangfe1033{\fonttbl{\f0\fswiss\fprq2\fcharset0 Calibri Light;}{\f1\froman\fprq2\fcharset0 Times New Roman;}{\f2\fswiss\fprq2\fcharset0 Calibri;}{\f3\froman\fprq2\fcharset2 Symbol;}{\f4\fnil\fcharset2 Symbol;}}
 {\colortbl ;\red46\green116\blue181;}
-{\stylesheet{ Normal;}{\s1 heading 1;}{\s2 heading 2;}}
+{\stylesheet{\s0 Normal;}{\s1 heading 1;}{\s2 heading 2;}}
 {\*\generator Msftedit 5.41.21.2510;}\viewkind4\uc1\pard\keep\keepn\nowidctlpar\s1\sb240\sl252\slmult1\cf1\f0\fs32 Welcome to the ZenriVel Pixel Editor\f1\par
 \pard\nowidctlpar\sa160\sl252\slmult1\cf0\f2\fs22 This document provides some tips on how to get started with the ZenriVel Pixel Editor. It is not an in depth reference. For more detailed information on the Pixel Editor, please reference the PDF Help document available by selecting Help > View Help (PDF) from the menu.\par
 \par

@@ -309,25 +309,26 @@ namespace ZenriVel.PixelEditor
                     {
                         continue;
                     }
-                    using (rgbEffectsMixClass mixer = new rgbEffectsMixClass(seqProp.PropOrGroup))
+                    for (int row = 1; row < table.Count; row++)
                     {
-                        for (int row = 1; row < table.Count; row++)
+                        string[] parms = cell(row, map.Key).Split(',');
+                        if (parms.Length < 3 || (parms[0] == "None" && parms[1] == "None"))
                         {
-                            string[] parms = cell(row, map.Key).Split(',');
-                            if (parms.Length < 3 || (parms[0] == "None" && parms[1] == "None"))
-                            {
-                                continue;
-                            }
-                            int next = row + 1;
-                            while (next < table.Count && cell(next, map.Key).Length == 0)
-                            {
-                                next++;
-                            }
+                            continue;
+                        }
+                        int next = row + 1;
+                        while (next < table.Count && cell(next, map.Key).Length == 0)
+                        {
+                            next++;
+                        }
+                        // a new mixer a cell, as the import adds to the palette it finds
+                        using (rgbEffectsMixClass mixer = new rgbEffectsMixClass(seqProp.PropOrGroup))
+                        {
                             mixer.LoadXlights3Parms(parms);
                             seqProp.GetEventTrackPE(0).Add(time(row), Math.Min(time(next), m_seq.TotalCentiseconds),
                                 SequenceClass.MaxIntensity, SequenceClass.MaxIntensity, mixer.Parms2String());
-                            count++;
                         }
+                        count++;
                     }
                 }
             }
@@ -477,6 +478,7 @@ namespace ZenriVel.PixelEditor
         {
             ToolStripMenuItem item = (ToolStripMenuItem)sender;
             ((SequencePropBase)item.Tag).ShowInGrid = item.Checked;
+            toolStripComboBoxPropViews.SelectedIndex = -1;   // the rows no longer those of a view
             m_seq.UnsavedChanges = true;
             RefreshRows();
         }

@@ -400,8 +400,7 @@ namespace ZenriVel.PixelEditor
         private void AfterEdit()
         {
             CalcIntensityData.BackgroundCalc(m_seq);
-            glControlGrid.Invalidate();
-            glControlLeft.Invalidate();
+            SelectionChanged();
         }
 
         /// <summary>The current effect over the selection, ramping from start to end intensity.</summary>

@@ -60,11 +60,17 @@ namespace SelroVoControls
                 using (var reader = new WaveFileReader(filename))
                 {
                     ISampleProvider samples = reader.ToSampleProvider();
-                    float[] buffer = new float[Math.Max(1, reader.WaveFormat.SampleRate * reader.WaveFormat.Channels / 100)];
-                    int count;
-                    while ((count = samples.Read(buffer, 0, buffer.Length)) > 0)
+                    int channels = reader.WaveFormat.Channels, rate = reader.WaveFormat.SampleRate, count;
+                    float[] buffer = new float[rate * channels];   // a second at a time, whole frames
+                    for (long frame = 0; (count = samples.Read(buffer, 0, buffer.Length)) > 0; frame += count / channels)
                     {
-                        peaks.Add(buffer.Take(count).Max(s => Math.Abs(s)));
+                        for (int i = 0; i < count; i++)
+                        {
+                            int cs = (int)((frame + i / channels) * 100 / rate);
+                            if (cs == peaks.Count)
+                                peaks.Add(0);
+                            peaks[cs] = Math.Max(peaks[cs], Math.Abs(buffer[i]));
+                        }
                     }
                 }
             }
