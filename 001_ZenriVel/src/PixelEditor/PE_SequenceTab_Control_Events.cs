@@ -135,6 +135,9 @@ namespace ZenriVel.PixelEditor
 
             this.ListBoxProps = null;
             m_EffectDialog = null;
+            ClearThumbnails();
+            if (m_rightMix != null)
+                m_rightMix.Dispose();
 
             base.Dispose(disposing);
         }
