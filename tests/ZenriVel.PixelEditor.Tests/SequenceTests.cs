@@ -84,6 +84,17 @@ namespace ZenriVel.PixelEditor.Tests
             Assert.Equal("0 150 400 520 650 800 1000 2000", saved);
         }
 
+        [Fact]
+        public void ChannelConflictsInsideNestedGroupsAreReported()
+        {
+            TestSetup.Settings();
+            string lms = Path.Combine(TestSetup.TempFolder(), "conflict.lms");
+            File.WriteAllText(lms, File.ReadAllText(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "data", "sample.lms"))
+                .Replace("name=\"Star blue\" device=\"DMX_UNIVERSE\" network=\"1\" unit=\"0\" circuit=\"3\"", "name=\"Star blue\" device=\"DMX_UNIVERSE\" network=\"1\" unit=\"0\" circuit=\"2\""));
+            SESequenceClass se = new SESequenceClass();
+            Assert.Contains("Star blue", se.Load(lms));
+        }
+
         private static string Marks(SequenceClass seq, int grid)
         {
             return string.Join(" ", Enumerable.Range(0, seq.TimingCount(grid)).Select(i => seq.StartCentisecond(grid, i)));

@@ -44,5 +44,12 @@ namespace ZenriVel.PixelEditor.Tests
             Assert.Equal("FFFF0000,FF800000,1", SharedObjects.palettes.FindByName("Reds").Palette);
             Assert.Equal(recent, TestSetup.Recent.GetEntry(0));
         }
+
+        [Fact]
+        public void ChannelNamesTheFirstAuxNetworkAuxA()
+        {
+            ChannelStruct channel = new ChannelStruct { devtype = RALLEREXDeviceType.RALLEREX, netnum = 1, unitnum = 10, circuit = 3 };
+            Assert.Equal("RALLEREX-Aux A-unit 0A-circuit 3", channel.ToString());
+        }
     }
 }
