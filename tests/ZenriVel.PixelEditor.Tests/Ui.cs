@@ -1,9 +1,9 @@
 using System;
 using System.Collections;
 using System.Diagnostics;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using OpenTK;
 using ZenriVel.PixelEditor.Core;
 
 namespace ZenriVel.PixelEditor.Tests
@@ -39,13 +39,51 @@ namespace ZenriVel.PixelEditor.Tests
         }
 
         /// <summary>
+        /// Runs the action; a modal window that it opens (a message) is closed and fails the test
+        /// rather than blocking it.
+        /// </summary>
+        public static void NoModal(Action action)
+        {
+            var shown = new System.Collections.Generic.List<string>();
+            using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        shown.Add(form.Text);
+                        form.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            Xunit.Assert.Empty(shown);
+        }
+
+        /// <summary>The collections registered with the settings file, by XML tag.</summary>
+        public static IDictionary Collections
+        {
+            get { return (IDictionary)typeof(SharedObjects).GetField("collections", Any).GetValue(null); }
+        }
+
+        /// <summary>What the collection writes into the settings file.</summary>
+        public static string Xml(ZenriVel.DotNetShared.ISharedObjectCollection collection)
+        {
+            var sb = new System.Text.StringBuilder();
+            using (var writer = System.Xml.XmlWriter.Create(sb, new System.Xml.XmlWriterSettings { ConformanceLevel = System.Xml.ConformanceLevel.Fragment }))
+                collection.WriteXml(writer);
+            return sb.ToString();
+        }
+
+        /// <summary>
         /// Runs the action as a first start would find things: a new data folder and no collection
         /// registered with the settings file yet; the tests' registrations come back after.
         /// </summary>
         public static void FirstStart(Action<string> action)
         {
             TestSetup.Settings();
-            IDictionary collections = (IDictionary)typeof(SharedObjects).GetField("collections", Any).GetValue(null);
+            IDictionary collections = Collections;
             var saved = new Hashtable(collections);
             string data = Environment.GetEnvironmentVariable("ZENRIVEL_DATA"), file = SharedObjects.SharedXmlFileName;
             string folder = TestSetup.TempFolder();
@@ -66,24 +104,24 @@ namespace ZenriVel.PixelEditor.Tests
         }
 
         /// <summary>
-        /// The main window shown on a first start (with a settings file when asked), for the test;
-        /// its tabs are closed unsaved, then it closes as the user closes it.
+        /// The main window shown on a start with an empty settings file, for the test; its tabs are
+        /// closed unsaved, then it closes as the user closes it.
         /// </summary>
-        public static void MainWindow(bool settingsFile, Action<Form1, string> test)
+        public static void MainWindow(Action<Form1> test)
         {
             FirstStart(folder =>
             {
-                if (settingsFile)
-                {
-                    System.IO.Directory.CreateDirectory(System.IO.Path.Combine(folder, "PixelEditor"));
-                    System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "PixelEditor", "SelroVoData.xml"), "<PixelEditor version=\"1\" />");
-                }
+                System.IO.Directory.CreateDirectory(System.IO.Path.Combine(folder, "PixelEditor"));
+                System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "PixelEditor", "SelroVoData.xml"), "<PixelEditor version=\"1\" />");
                 Form1 form = new Form1();
                 try
                 {
-                    form.Show();
-                    Pump(() => false, 300);
-                    test(form, folder);
+                    NoModal(() =>
+                    {
+                        form.Show();
+                        Pump(() => false, 300);
+                        test(form);
+                    });
                 }
                 finally
                 {
@@ -97,18 +135,6 @@ namespace ZenriVel.PixelEditor.Tests
                     Get<Form>(form, "effectDialog").Dispose();
                 }
             });
-        }
-
-        /// <summary>A shown window holding the main window's two views, as the sequence tab gets them.</summary>
-        public static Form ViewsForm(out GLControl left, out GLControl right)
-        {
-            Form form = new Form { Width = 900, Height = 600 };
-            left = new GLControl { Name = "glControl1", Dock = DockStyle.Left, Width = 300 };
-            right = new GLControl { Name = "glControl2", Dock = DockStyle.Right, Width = 200 };
-            form.Controls.Add(left);
-            form.Controls.Add(right);
-            form.Show();
-            return form;
         }
     }
 }

@@ -114,13 +114,19 @@ namespace ZenriVel.PixelEditor
         }
 
         /// <summary>
-        /// Called from the timer thread: advances the mix and repaints the three views.
+        /// Called from the timer thread: advances the mix on the UI thread, where the settings
+        /// panels change the effects, and repaints the three views.
         /// </summary>
         public void DoTick(int actualTick)
         {
-            mixer.DoTick(actualTick);
+            // While the dialog opens or closes it can be visible without a handle.
+            if (!IsHandleCreated)
+            {
+                return;
+            }
             BeginInvoke((MethodInvoker)delegate
             {
+                mixer.DoTick(actualTick);
                 glControlLeft.Invalidate();
                 glControlMix.Invalidate();
                 glControlRight.Invalidate();

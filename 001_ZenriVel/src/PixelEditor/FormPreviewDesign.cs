@@ -220,6 +220,9 @@ namespace ZenriVel.PixelEditor
         public FormPreviewDesign()
         {
             InitializeComponent();
+            // Save sets OK itself once the name is there: Mono closes a dialog as soon as the
+            // button sets its DialogResult, even when the Click handler puts None back.
+            buttonSave.DialogResult = DialogResult.None;
             m_rotateCursor = new Cursor(GetType(), "rotate.cur");
             PopulateComboFromEnum(typeof(ZenriVel.DotNetShared.PropBulbShapes), comboBoxBulbShape);
             comboBoxBulbShape.SelectedIndex = 1;
@@ -275,13 +278,15 @@ namespace ZenriVel.PixelEditor
 
         void LoadListOfPropsOrGroups()
         {
+            // Items, not DataSource: Mono's bound list selects item 0 again on ClearSelected.
+            listBoxProps.Items.Clear();
             if (groupsToolStripMenuItem.Checked)
             {
-                listBoxProps.DataSource = m_preview.propGroups.ObjecList();
+                listBoxProps.Items.AddRange(m_preview.propGroups.ObjecList().ToArray());
             }
             else
             {
-                listBoxProps.DataSource = m_preview.props.ObjecList();
+                listBoxProps.Items.AddRange(m_preview.props.ObjecList().ToArray());
             }
             listBoxProps.ClearSelected();
         }
@@ -292,9 +297,6 @@ namespace ZenriVel.PixelEditor
             {
                 MessageBox.Show("A preview name is required!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 textBoxName.Focus();
-                // DialogResult.None keeps the dialog open, which overrides the button's OK result
-                // when the name is empty.
-                this.DialogResult = DialogResult.None;
                 return;
             }
             m_preview.Name = textBoxName.Text;
@@ -305,6 +307,7 @@ namespace ZenriVel.PixelEditor
             // up to date bounds.
             m_preview.UpdatePropGroupBoundaries();
             m_preview.onPropsChanged(EventArgs.Empty);
+            DialogResult = DialogResult.OK;
         }
 
         /// <summary>
@@ -661,9 +664,9 @@ namespace ZenriVel.PixelEditor
                 // get values for mouse selection
                 glControl1.MakeCurrent();
                 GL.GetInteger(GetPName.Viewport, viewport);
-                // This reads the front buffer, which holds the frame last swapped to the screen.
-                // The handles must therefore already be painted for a hit test to find them.
-                GL.ReadBuffer(ReadBufferMode.Front);
+                // This reads the back buffer, which keeps the frame last painted (Mesa reads the
+                // front buffer as black). The handles must already be painted for a hit test to find them.
+                GL.ReadBuffer(ReadBufferMode.Back);
                 // The y value is flipped because window y grows downward while glReadPixels y
                 // grows upward. With a 504 pixel viewport, a click at e.Y = 4 reads row 500.
                 GL.ReadPixels(e.X, viewport[3] - e.Y, 1, 1,
@@ -834,7 +837,7 @@ namespace ZenriVel.PixelEditor
 
                 glControl1.MakeCurrent();
                 GL.GetInteger(GetPName.Viewport, viewport);
-                GL.ReadBuffer(ReadBufferMode.Front);
+                GL.ReadBuffer(ReadBufferMode.Back);
                 GL.ReadPixels(e.X, viewport[3] - e.Y, 1, 1,
                     PixelFormat.Rgb, PixelType.UnsignedByte, pixel);
                 if (pixel[0] > 150 && pixel[1] == 0 && pixel[2] == 0)

@@ -370,12 +370,14 @@ namespace ZenriVel.PixelEditor
                 message = device == RALLEREXDeviceType.DMX ? "Enter the universe and channel of every row." : "Enter the unit (hex) and circuit of every row.";
                 control = dataGridViewChannels;
             }
+            // OK only when valid: Mono closes a dialog once a button has set its DialogResult.
             if (message == null)
-                return;
-            MessageBox.Show(message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-            control.Focus();
-            // Save carries DialogResult.OK; None keeps the dialog open.
-            DialogResult = DialogResult.None;
+                DialogResult = DialogResult.OK;
+            else
+            {
+                MessageBox.Show(message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                control.Focus();
+            }
         }
 
         private static bool ValidAddress(RALLEREXDeviceType device, DataGridViewRow row)

@@ -11,6 +11,9 @@ namespace ZenriVel.PixelEditor
         public FormPropGroup()
         {
             InitializeComponent();
+            // Save sets OK itself once the checks pass: Mono closes a dialog as soon as the
+            // button sets its DialogResult, even when the Click handler puts None back.
+            buttonSave.DialogResult = DialogResult.None;
         }
 
         public void Form2Object(PropGroup group)
@@ -149,9 +152,6 @@ namespace ZenriVel.PixelEditor
             {
                 MessageBox.Show("Group name is required.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 textBoxName.Focus();
-                // Save carries DialogResult.OK, so resetting it to None keeps the dialog open
-                // after a failed check.
-                this.DialogResult = DialogResult.None;
                 return;
             }
             // A group needs at least two checked members.
@@ -159,9 +159,9 @@ namespace ZenriVel.PixelEditor
             {
                 MessageBox.Show("At least 2 items must be checked to create a group.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 checkedListBox1.Focus();
-                this.DialogResult = DialogResult.None;
                 return;
             }
+            DialogResult = DialogResult.OK;
         }
 
         private void SetAllItems(bool value)

@@ -69,6 +69,8 @@ namespace ZenriVel.PixelEditor
             // IMPORT choice.
             IEnumerable<string> txtBoxItems = Preview.props.ObjecList().Where(p => p.SequenceMethod == PropSequenceMethod.PixelEditor).OrderBy(p => p.Name).Select(p => p.Name);
             DataGridViewComboBoxColumn rallerexBox = (DataGridViewComboBoxColumn)dataGridView1.Columns[1];
+            dataGridView1.Rows.Clear();
+            rallerexBox.Items.Clear();
             rallerexBox.Items.Add("DO NOT IMPORT");
             rallerexBox.Items.AddRange(txtBoxItems.ToArray());
             rallerexBox.DefaultCellStyle.NullValue = "Choose matching prop...";

@@ -15,7 +15,6 @@ namespace ZenriVel.PixelEditor.Effects
     {
         private readonly Setting file, loop, scale;
         private string openName;
-        private FileStream stream;
         private readonly List<long> frames = new List<long>();
         private int usPerFrame, frameWidth, frameHeight, bitCount;
         private byte[] frame;
@@ -37,8 +36,12 @@ namespace ZenriVel.PixelEditor.Effects
             long n = (long)(buffer.Tick * TimerMilliseconds * 1000 / Math.Max(1, usPerFrame));
             if (loop.Checked) n %= frames.Count;
             else if (n >= frames.Count) return;
-            stream.Position = frames[(int)n];
-            stream.Read(frame, 0, frame.Length);
+            // Opened a frame at a time, so a migration can write the file anew while it plays.
+            using (FileStream stream = File.OpenRead(openName))
+            {
+                stream.Position = frames[(int)n];
+                stream.Read(frame, 0, frame.Length);
+            }
             int w = buffer.width, h = buffer.height, fh = Math.Abs(frameHeight), stride = frame.Length / fh;
             for (int x = 0; x < w; x++)
                 for (int y = 0; y < h; y++)
@@ -60,38 +63,38 @@ namespace ZenriVel.PixelEditor.Effects
             Dispose();
             openName = name;
             if (!File.Exists(name)) return;
-            stream = File.OpenRead(name);
-            BinaryReader r = new BinaryReader(stream);
-            stream.Position = 12;
-            while (stream.Position + 8 <= stream.Length)
+            using (FileStream stream = File.OpenRead(name))
             {
-                string id = Encoding.ASCII.GetString(r.ReadBytes(4));
-                int size = r.ReadInt32();
-                long data = stream.Position;
-                if (id == "LIST")
+                BinaryReader r = new BinaryReader(stream);
+                stream.Position = 12;
+                while (stream.Position + 8 <= stream.Length)
                 {
-                    stream.Position += 4;
-                    continue;
+                    string id = Encoding.ASCII.GetString(r.ReadBytes(4));
+                    int size = r.ReadInt32();
+                    long data = stream.Position;
+                    if (id == "LIST")
+                    {
+                        stream.Position += 4;
+                        continue;
+                    }
+                    if (id == "avih") usPerFrame = r.ReadInt32();
+                    else if (id == "strf")
+                    {
+                        r.ReadInt32();
+                        frameWidth = r.ReadInt32();
+                        frameHeight = r.ReadInt32();
+                        r.ReadInt16();
+                        bitCount = r.ReadInt16();
+                    }
+                    else if (id == "00db") frames.Add(data);
+                    stream.Position = data + size + (size & 1);
                 }
-                if (id == "avih") usPerFrame = r.ReadInt32();
-                else if (id == "strf")
-                {
-                    r.ReadInt32();
-                    frameWidth = r.ReadInt32();
-                    frameHeight = r.ReadInt32();
-                    r.ReadInt16();
-                    bitCount = r.ReadInt16();
-                }
-                else if (id == "00db") frames.Add(data);
-                stream.Position = data + size + (size & 1);
             }
             frame = new byte[(frameWidth * bitCount + 31) / 32 * 4 * Math.Abs(frameHeight)];
         }
 
         public override void Dispose()
         {
-            if (stream != null) stream.Dispose();
-            stream = null;
             frames.Clear();
             openName = null;
         }
