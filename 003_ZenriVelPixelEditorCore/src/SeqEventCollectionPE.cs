@@ -929,7 +929,7 @@ namespace ZenriVel.PixelEditor.Core
 
                                     // A strobe channel is full on only when the mixed colour
                                     // equals opaque white, and off otherwise.
-                                    targetFrame[targetFrameCounter] = Convert.ToByte(NodeColor.Equals(Color.White) ? 255 : 0);
+                                    targetFrame[targetFrameCounter] = Convert.ToByte(NodeColor.ToArgb() == Color.White.ToArgb() ? 255 : 0);
 
                                     targetFrameCounter++;
                                     break;

@@ -17,7 +17,7 @@ namespace ZenriVel.PixelEditor.Tests
         /// A copy of the sample sequence whose PE file is made with a preview holding one PE prop,
         /// as the program does at a sequence's first opening.
         /// </summary>
-        internal static SequenceClass OpenNew(out string lmsFile)
+        internal static SequenceClass OpenNew(out string lmsFile, System.Action<PreviewClass> addProps = null)
         {
             TestSetup.Settings();
             string dir = TestSetup.TempFolder();
@@ -26,6 +26,7 @@ namespace ZenriVel.PixelEditor.Tests
             string previewName = Path.GetFileName(dir);
             PreviewClass preview = SharedObjects.previews.FindById(SharedObjects.AddPreview(previewName));
             TestSetup.AddProp(preview, "Mega tree", "Tree 360 wedges");
+            if (addProps != null) addProps(preview);
 
             SequenceClass seq = new SequenceClass(lmsFile);
             Assert.False(seq.PEFileExists());
@@ -82,6 +83,26 @@ namespace ZenriVel.PixelEditor.Tests
             seq.SavePEFile();
             string saved = XDocument.Load(lms).Descendants("TimingGrid").Single(g => (string)g.Attribute("name") == "Beats").Attribute("marks").Value;
             Assert.Equal("0 150 400 520 650 800 1000 2000", saved);
+        }
+
+        [Fact]
+        public void StrobeStringIsFullOnOnlyUnderWhite()
+        {
+            string lms;
+            SequenceClass seq = OpenNew(out lms, preview =>
+            {
+                PropClass strobe = TestSetup.AddProp(preview, "Strobes", "Arch");
+                strobe.StringType = PropStringType.Traditional;
+                strobe.TraditionalType = PropTraditionalType.Strobe_string_1_ch;
+                strobe.TraditionalColors = "White";
+                strobe.Init();
+            });
+            SeqEventCollectionPE track = seq.SeqPropList.OfType<SequencePropPE>().Single(p => p.PropName == "Strobes").GetEventTrackPE(0);
+            track.Add(0, 100, 100, 100, Wash.Replace("FFFF0000,FFFF0000", "FFFFFFFF,FFFFFFFF"));
+            track.Add(100, 200, 100, 100, Wash);
+            track.CalculateIntensityValues();
+            Assert.Equal(255, track.GetIntensityValue(10, 0));
+            Assert.Equal(0, track.GetIntensityValue(30, 0));
         }
 
         [Fact]
