@@ -140,6 +140,7 @@ namespace ZenriVel.PixelEditor.Core
 
             // The preview is only registered once everything converted; any parse error earlier
             // throws and adds nothing.
+            newPreview.UpdatePropGroupBoundaries();
             SharedObjects.previews.Add(newPreview);
             // An empty string signals success; any other return is an error message.
             return string.Empty;

@@ -303,7 +303,7 @@ namespace ZenriVel.PixelEditor
             {
                 if (tabControlSeq.TabPages[i].Text == LORfilename)
                 {
-                    MessageBox.Show("There is already a tab open with this file name.\nYou cCannot have two files with the same name open at the same time.");
+                    MessageBox.Show("There is already a tab open with this file name.\nYou cannot have two files with the same name open at the same time.");
                     return;
                 }
             }
@@ -535,6 +535,7 @@ namespace ZenriVel.PixelEditor
                     // paints stop using the control that is about to be disposed.
                     CurrentSeqTabCtl = null;
                     TabPage tabPage = tabControlSeq.SelectedTab;
+                    tabControlSeq.Focus();   // Mono throws when the page removed holds the focus
                     tabControlSeq.TabPages.Remove(tabPage);
                     tabPage.Dispose();
 
@@ -833,6 +834,7 @@ namespace ZenriVel.PixelEditor
             GLControl glControl = (GLControl)sender;
 
             OpenGLUtils.SetupViewport(glControl);
+            glControl.SwapBuffers();   // Mesa takes the new size at a swap
 
             // Only the left view carries the vertex buffer that depends on its size.
             if (glControl == glControl1 && CurrentSeqTabCtl != null)

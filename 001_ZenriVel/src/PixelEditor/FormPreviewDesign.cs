@@ -1884,6 +1884,7 @@ namespace ZenriVel.PixelEditor
             toolStripDropDownButtonFormat.Visible = true;
             toolStripDropDownButtonGroup.Visible = false;
             trackBarBulbSize.Enabled = true;
+            toolStrip1.PerformLayout(); // else Mono leaves List under Prop
             LoadListOfPropsOrGroups();
             glControl1.Invalidate();
         }

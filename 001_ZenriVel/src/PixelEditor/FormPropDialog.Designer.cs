@@ -546,7 +546,6 @@ namespace ZenriVel.PixelEditor
             this.dataGridViewCustom.Size = new System.Drawing.Size(276, 296);
             this.dataGridViewCustom.TabIndex = 4;
             this.dataGridViewCustom.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.Layout_Changed);
-            this.dataGridViewCustom.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dataGridViewCustom_KeyDown);
             // 
             // labelCustomHelp
             // 

@@ -307,13 +307,13 @@ namespace ZenriVel.PixelEditor
 
         /// <summary>
         /// Ctrl+V pastes cells copied from a spreadsheet (tab-separated lines) at the current cell,
-        /// widening the grid as needed.
+        /// widening the grid as needed. Taken here, as Mono hands the grid's keys to a cell editor.
         /// </summary>
-        private void dataGridViewCustom_KeyDown(object sender, KeyEventArgs e)
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            if (e.KeyData != (Keys.Control | Keys.V) || !Clipboard.ContainsText())
-                return;
-            e.Handled = true;
+            if (keyData != (Keys.Control | Keys.V) || !dataGridViewCustom.ContainsFocus || !Clipboard.ContainsText())
+                return base.ProcessCmdKey(ref msg, keyData);
+            dataGridViewCustom.EndEdit();
             string[] lines = Clipboard.GetText().TrimEnd('\r', '\n').Split('\n');
             DataGridViewCell start = dataGridViewCustom.CurrentCell;
             int row0 = start == null ? 0 : start.RowIndex, col0 = start == null ? 0 : start.ColumnIndex;
@@ -328,6 +328,7 @@ namespace ZenriVel.PixelEditor
             }
             m_loading = false;
             UpdateChannelRows();
+            return true;
         }
 
         private void comboBoxDevice_SelectedIndexChanged(object sender, EventArgs e)

@@ -486,7 +486,7 @@ namespace ZenriVel.PixelEditor
             this.splitContainer1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.splitContainer1.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
             this.splitContainer1.Location = new System.Drawing.Point(0, 50);
-            this.splitContainer1.Name = "splitContainer1";
+            this.splitContainer1.Name = "splitContainerGrid";   // FormLocations restores splitters by name: not the main window's splitContainer1
             // 
             // splitContainer1.Panel1
             // 

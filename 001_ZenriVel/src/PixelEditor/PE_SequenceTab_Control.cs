@@ -841,16 +841,15 @@ namespace ZenriVel.PixelEditor
         private void glControlGrid_Load(object sender, EventArgs e)
         {
             m_gridLoaded = true;
-            Console.WriteLine("DBG load " + glControlGrid.Size);
             glControlGrid.MakeCurrent();
             GL.ClearColor(Color.FromArgb(24, 24, 24));
         }
 
         private void glControlGrid_Resize(object sender, EventArgs e)
         {
-            Console.WriteLine("DBG resize " + m_loaded + " " + glControlGrid.Size + " " + glControlGrid.IsHandleCreated);
             if (m_gridLoaded)
             {
+                // Mesa takes the window's new size at the next swap; without this the first paint is clipped
                 glControlGrid.MakeCurrent();
                 glControlGrid.SwapBuffers();
             }
@@ -862,7 +861,6 @@ namespace ZenriVel.PixelEditor
 
         private void glControlGrid_Paint(object sender, PaintEventArgs e)
         {
-            Console.WriteLine("DBG paint " + m_gridLoaded + " " + m_loaded + " " + glControlGrid.Size + " " + e.ClipRectangle);
             if (!m_gridLoaded)
             {
                 return;

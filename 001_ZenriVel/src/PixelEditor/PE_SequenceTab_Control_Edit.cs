@@ -478,11 +478,12 @@ namespace ZenriVel.PixelEditor
                         case PasteMode.PasteByTime:
                             track.PasteCell(start, Math.Min(m_seq.TotalCentiseconds, duration > 0 ? start + duration : end), line, true);
                             break;
-                        case PasteMode.StretchToFit:
-                            track.PasteCell(start, end, line);
-                            break;
-                        case PasteMode.RepeatToFit:
+                        case PasteMode.RepeatToFit when duration > 0:
                             track.PasteCellRepeat(start, end, line);
+                            break;
+                        case PasteMode.StretchToFit:
+                        case PasteMode.RepeatToFit:   // one copied effect ("00") has no length to repeat
+                            track.PasteCell(start, end, line);
                             break;
                         default:
                             int lastCell = Math.Min(CellAt(start) + m_copyCellCount - 1, m_seq.TimingCount(tg) - 1);
