@@ -303,7 +303,7 @@ namespace ZenriVel.PixelEditor
             {
                 if (tabControlSeq.TabPages[i].Text == LORfilename)
                 {
-                    MessageBox.Show("There is already a tab open with this file name.\nYou cannot have two files with the same name open at the same time.");
+                    MessageBox.Show("There is already a tab open with this file name.\nYou cCannot have two files with the same name open at the same time.");
                     return;
                 }
             }
