@@ -598,7 +598,11 @@ namespace ZenriVel.PixelEditor
             switch (location)
             {
                 case PlaybackLocationEnum.MainWindow:
-                    glControlLeft.Invalidate();
+                    Form1 main = ParentForm as Form1;
+                    if (main != null && main.ForcePlaybackRefresh)
+                        glControlLeft.Refresh();   // repaint at once, every tick
+                    else
+                        glControlLeft.Invalidate();
                     break;
                 case PlaybackLocationEnum.SeparateWindow:
                     m_playbackForm.RefreshPreview();
@@ -606,7 +610,7 @@ namespace ZenriVel.PixelEditor
                 default:
                     // no preview shown: the frame is drawn unseen so that the lights still get it
                     glControlLeft.MakeCurrent();
-                    SharedOutput.PaintPreview(m_seq, m_playTick, glControlLeft.ClientSize, true);
+                    PaintSequencePreview(glControlLeft.ClientSize, true);
                     glControlLeft.Invalidate();
                     break;
             }
@@ -620,7 +624,7 @@ namespace ZenriVel.PixelEditor
             }
             if (location == PlaybackLocationEnum.MainWindow && PlayState != PlayStateEnum.Stopped && m_rightProp == null)
             {
-                SharedOutput.PaintPreview(m_seq, m_playTick, glControlLeft.ClientSize, PlayState == PlayStateEnum.Playing);
+                PaintSequencePreview(glControlLeft.ClientSize, PlayState == PlayStateEnum.Playing);
             }
             else
             {
@@ -664,8 +668,18 @@ namespace ZenriVel.PixelEditor
         {
             if (m_loaded)
             {
-                SharedOutput.PaintPreview(m_seq, m_playTick, glControl.ClientSize, PlayState == PlayStateEnum.Playing && m_rightProp == null);
+                PaintSequencePreview(glControl.ClientSize, PlayState == PlayStateEnum.Playing && m_rightProp == null);
             }
+        }
+
+        /// <summary>The preview at the play tick, on the preview's background image, in the current GL context.</summary>
+        private void PaintSequencePreview(Size size, bool sendLightingCommands)
+        {
+            if (m_seq.HasPreview)
+            {
+                SharedOutput.SetBackground(m_seq.Preview.BackgroundFile);
+            }
+            SharedOutput.PaintPreview(m_seq, m_playTick, size, sendLightingCommands);
         }
 
         public void UpdateVBO(int width, int height)
