@@ -93,10 +93,15 @@ namespace ZenriVel.PixelEditor.Effects
         /// </summary>
         public Color PaletteColor(int idx)
         {
-            List<PaletteEntry> active = palette.Where(p => p.Active).ToList();
-            if (active.Count == 0) return Color.White;
-            PaletteEntry e = active[((idx % active.Count) + active.Count) % active.Count];
-            return StartEndColors ? Blend(e.Start, e.End, TimeRatio) : e.Start;
+            int n = ColorCount;
+            if (n > 0)
+            {
+                int wanted = ((idx % n) + n) % n;
+                foreach (PaletteEntry e in palette)
+                    if (e.Active && wanted-- == 0)
+                        return StartEndColors ? Blend(e.Start, e.End, TimeRatio) : e.Start;
+            }
+            return Color.White;
         }
 
         /// <summary>
