@@ -44,14 +44,7 @@ namespace ZenriVel.PixelEditor.Effects
             }
             // Ticks of the effect; the generator's open-ended preview takes 100.
             double phase = (double)buffer.Tick * count.Value / (buffer.ExpectedTicks > 0 ? buffer.ExpectedTicks : 100);
-            Color c = Color.White, start, end;
-            bool active;
-            for (int i = 0; buffer.GetPaletteEntry(i, out start, out end, out active); i++)
-                if (active)
-                {
-                    c = buffer.StartEndColors ? EffectBufferClass.Blend(start, end, phase - Math.Floor(phase)) : start;
-                    break;
-                }
+            Color c = buffer.PaletteColor(0, phase - Math.Floor(phase));
             for (int x = 0; x < buffer.width; x++)
                 for (int y = 0; y < buffer.height; y++)
                     buffer.SetPixel(x, y, EffectBufferClass.Blend(Color.Black, c,

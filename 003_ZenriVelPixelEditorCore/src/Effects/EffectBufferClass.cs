@@ -93,13 +93,21 @@ namespace ZenriVel.PixelEditor.Effects
         /// </summary>
         public Color PaletteColor(int idx)
         {
+            return PaletteColor(idx, TimeRatio);
+        }
+
+        /// <summary>
+        /// The idx-th active colour with start/end colours blended at ratio (0 to 1).
+        /// </summary>
+        public Color PaletteColor(int idx, double ratio)
+        {
             int n = ColorCount;
             if (n > 0)
             {
                 int wanted = ((idx % n) + n) % n;
                 foreach (PaletteEntry e in palette)
                     if (e.Active && wanted-- == 0)
-                        return StartEndColors ? Blend(e.Start, e.End, TimeRatio) : e.Start;
+                        return StartEndColors ? Blend(e.Start, e.End, ratio) : e.Start;
             }
             return Color.White;
         }
