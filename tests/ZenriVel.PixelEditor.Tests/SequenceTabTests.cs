@@ -16,9 +16,9 @@ namespace ZenriVel.PixelEditor.Tests
     {
         private const string Wash = SequenceTests.Wash;
 
-        private static PE_SequenceTab_Control Open(Form1 form, out string lms)
+        private static PE_SequenceTab_Control Open(Form1 form, out string lms, System.Action<PreviewClass> addProps = null)
         {
-            SequenceTests.OpenNew(out lms).Dispose();
+            SequenceTests.OpenNew(out lms, addProps).Dispose();
             Ui.Call(form, "openFile", lms);
             return Ui.Get<PE_SequenceTab_Control>(form, "CurrentSeqTabCtl");
         }
@@ -83,6 +83,55 @@ namespace ZenriVel.PixelEditor.Tests
                 Assert.Equal(0, Ui.Get<TabControl>(form, "tabControlSeq").TabCount);
                 Assert.Equal(lms, recent.DropDownItems[0].Tag);
                 Assert.True(recent.DropDownItems[0].Available);
+            });
+        }
+
+        [Fact]
+        public void ClosingTheFirstOfTwoTabsLeavesTheOtherCurrent()
+        {
+            Ui.MainWindow(form =>
+            {
+                string first, second;
+                Open(form, out first);
+                SequenceTests.OpenNew(out second).Dispose();
+                foreach (string ext in new[] { ".lms", SequenceClass.PEFileExt })   // another name: the same one is refused
+                    System.IO.File.Move(System.IO.Path.ChangeExtension(second, ext), System.IO.Path.ChangeExtension(first, "2" + ext));
+                Ui.Call(form, "openFile", System.IO.Path.ChangeExtension(first, "2.lms"));
+                PE_SequenceTab_Control other = Ui.Get<PE_SequenceTab_Control>(form, "CurrentSeqTabCtl");
+                TabControl tabs = Ui.Get<TabControl>(form, "tabControlSeq");
+                tabs.SelectedIndex = 0;
+                Item(form, "closeToolStripMenuItem").PerformClick();
+                Assert.Same(other, Ui.Get<PE_SequenceTab_Control>(form, "CurrentSeqTabCtl"));
+                Assert.Same(other.Parent, tabs.SelectedTab);
+                Assert.True(other.Visible);
+                Assert.True(Item(form, "saveToolStripMenuItem").Enabled);
+                Item(form, "closeToolStripMenuItem").PerformClick();
+                Assert.Null(Ui.Get<PE_SequenceTab_Control>(form, "CurrentSeqTabCtl"));
+                Assert.False(Item(form, "saveToolStripMenuItem").Enabled);
+            });
+        }
+
+        [Fact]
+        public void UpdateViewTakesThePropsShownIntoTheFile()
+        {
+            Ui.MainWindow(form =>
+            {
+                string lms;
+                PE_SequenceTab_Control tab = Open(form, out lms, preview => TestSetup.AddProp(preview, "Arch 1", "Arch"));
+                SequenceClass seq = Ui.Get<SequenceClass>(tab, "m_seq");
+                string arch = seq.SeqPropList.Single(p => p.PropName == "Arch 1").PropId;
+                seq.PropViews.SetView("Arches", seq.SeqPropList.Where(p => p.ShowInGrid).Select(p => p.PropId).ToList());   // as Add View makes it
+                Ui.Call(tab, "RefreshPropViews");
+                Ui.Get<ToolStripComboBox>(tab, "toolStripComboBoxPropViews").SelectedItem = "Arches";
+                Ui.Call(tab, "toolStripDropDownButtonProps_DropDownOpening", null, System.EventArgs.Empty);
+                Ui.Get<ToolStripDropDownButton>(tab, "toolStripDropDownButtonProps").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Mega tree").PerformClick();
+                Item(tab, "updateViewToolStripMenuItem").PerformClick();
+                Item(form, "saveToolStripMenuItem").PerformClick();
+                using (SequenceClass again = new SequenceClass(lms))
+                {
+                    Assert.Equal("", again.Load());
+                    Assert.Equal(new[] { arch }, again.PropViews.GetPropIds("Arches"));
+                }
             });
         }
 
@@ -181,6 +230,34 @@ namespace ZenriVel.PixelEditor.Tests
                 Assert.InRange(Ui.Get<int>(tab, "m_playTick"), paused + 1, paused + 8);
                 Ui.Get<ToolStripButton>(tab, "toolStripButtonStop").PerformClick();
                 Assert.False(Ui.Get<ToolStripButton>(tab, "toolStripButtonStop").Enabled);
+            });
+        }
+
+        [Fact]
+        public void AfterPlayingToTheEndThePreviewPaintsAndPlaysAgain()
+        {
+            Ui.MainWindow(form =>
+            {
+                string lms;
+                PE_SequenceTab_Control tab = Open(form, out lms, preview =>
+                {
+                    PropClass flood = TestSetup.AddProp(preview, "Flood", "Arch");   // the Sequence Editor's channel
+                    flood.SequenceMethod = PropSequenceMethod.Traditional;
+                    flood.StringType = PropStringType.Traditional;
+                    flood.TraditionalType = PropTraditionalType.Strobe_string_1_ch;
+                    flood.TraditionalColors = "White";
+                    flood.Init();
+                });
+                ToolStripButton play = Ui.Get<ToolStripButton>(tab, "toolStripButtonPlayVisible");
+                Assert.True(Ui.Pump(() => play.Enabled));
+                Ui.Get<TimelineControl>(tab, "timelineControl").SetVisibleRange(2900, 3000);
+                play.PerformClick();
+                Assert.True(Ui.Pump(() => !Ui.Get<ToolStripButton>(tab, "toolStripButtonStop").Enabled));
+                GLControl left = Ui.Get<GLControl>(form, "glControl1");
+                left.MakeCurrent();
+                tab.PaintPreview(left);
+                play.PerformClick();
+                Assert.True(Ui.Get<ToolStripButton>(tab, "toolStripButtonStop").Enabled);
             });
         }
 

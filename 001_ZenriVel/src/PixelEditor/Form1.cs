@@ -535,6 +535,8 @@ namespace ZenriVel.PixelEditor
                     // paints stop using the control that is about to be disposed.
                     CurrentSeqTabCtl = null;
                     TabPage tabPage = tabControlSeq.SelectedTab;
+                    int index = tabControlSeq.SelectedIndex;   // Mono shows no page, raises no event when the selected one goes
+                    if (tabControlSeq.TabCount > 1) tabControlSeq.SelectedIndex = index < tabControlSeq.TabCount - 1 ? index + 1 : index - 1;
                     tabControlSeq.Focus();   // Mono throws when the page removed holds the focus
                     tabControlSeq.TabPages.Remove(tabPage);
                     tabPage.Dispose();

@@ -478,7 +478,6 @@ namespace ZenriVel.PixelEditor
         {
             ToolStripMenuItem item = (ToolStripMenuItem)sender;
             ((SequencePropBase)item.Tag).ShowInGrid = item.Checked;
-            toolStripComboBoxPropViews.SelectedIndex = -1;   // the rows no longer those of a view
             m_seq.UnsavedChanges = true;
             RefreshRows();
         }
@@ -544,7 +543,8 @@ namespace ZenriVel.PixelEditor
             }
             if (PlayState == PlayStateEnum.Playing)
             {
-                m_playTick = m_playStartTick + (int)(m_playClock.ElapsedMilliseconds / EffectBaseClass.TimerMilliseconds);
+                // kept inside the sequence's intensity data: the last tick of the range ends the play
+                m_playTick = Math.Min(m_playEndTick - 1, m_playStartTick + (int)(m_playClock.ElapsedMilliseconds / EffectBaseClass.TimerMilliseconds));
                 SequencePropPE prop = m_rightProp;
                 // the prop is locked while its intensities are calculated; that tick is skipped
                 if (prop != null && Monitor.TryEnter(prop))
@@ -579,7 +579,7 @@ namespace ZenriVel.PixelEditor
             {
                 return;
             }
-            if (m_playTick >= m_playEndTick)
+            if (m_playTick >= m_playEndTick - 1)
             {
                 StopPlayback();
                 return;
