@@ -498,7 +498,8 @@ namespace ZenriVel.PixelEditor
             bool fromVisible = range == PlaybackRange.visible || range == PlaybackRange.visible2end;
             bool toVisible = range == PlaybackRange.visible || range == PlaybackRange.beginning2visible;
             m_playStartTick = m_playTick = (fromVisible ? timelineControl.StartCentisecond : 0) / EffectBaseClass.TimerCSec;
-            m_playEndTick = Math.Min(toVisible ? timelineControl.EndCentisecond : m_seq.TotalCentiseconds, m_seq.TotalCentiseconds) / EffectBaseClass.TimerCSec;
+            // the last tick played, inside the sequence's intensity data
+            m_playEndTick = Math.Min(toVisible ? timelineControl.EndCentisecond : m_seq.TotalCentiseconds, m_seq.TotalCentiseconds) / EffectBaseClass.TimerCSec - 1;
             if (prop != null)
             {
                 lock (prop)
@@ -543,8 +544,7 @@ namespace ZenriVel.PixelEditor
             }
             if (PlayState == PlayStateEnum.Playing)
             {
-                // kept inside the sequence's intensity data: the last tick of the range ends the play
-                m_playTick = Math.Min(m_playEndTick - 1, m_playStartTick + (int)(m_playClock.ElapsedMilliseconds / EffectBaseClass.TimerMilliseconds));
+                m_playTick = Math.Min(m_playEndTick, m_playStartTick + (int)(m_playClock.ElapsedMilliseconds / EffectBaseClass.TimerMilliseconds));
                 SequencePropPE prop = m_rightProp;
                 // the prop is locked while its intensities are calculated; that tick is skipped
                 if (prop != null && Monitor.TryEnter(prop))
@@ -579,7 +579,7 @@ namespace ZenriVel.PixelEditor
             {
                 return;
             }
-            if (m_playTick >= m_playEndTick - 1)
+            if (m_playTick >= m_playEndTick)
             {
                 StopPlayback();
                 return;
