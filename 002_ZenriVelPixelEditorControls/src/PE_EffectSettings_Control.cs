@@ -165,6 +165,9 @@ namespace ZenriVel.PixelEditor.Controls
         {
             comboBoxEffectName.Text = m_effectGenerator.CurrentEffectName;
             tabControl1.SelectedIndex = comboBoxEffectName.SelectedIndex;
+            // Mono hides the page left only on a TabControl that is shown, so the others are hidden here.
+            foreach (TabPage page in tabControl1.TabPages)
+                if (page != tabControl1.SelectedTab) page.Hide();
 
             EnablePalette(m_effectGenerator.CurrentEffectObj.MaxColorsUsed > 0);
 

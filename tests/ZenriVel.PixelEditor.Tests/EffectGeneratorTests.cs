@@ -44,6 +44,35 @@ namespace ZenriVel.PixelEditor.Tests
         }
 
         [Fact]
+        public void EachEffectLoadedBeforeTheDialogShowsShowsOnlyItsOwnSettings()
+        {
+            TestSetup.Settings();
+            using (FormEffectGenerator gen = new FormEffectGenerator())
+            {
+                foreach (string effect in new[] { Bars, Wash })
+                {
+                    gen.EffectString = "Mix_Average|0|0|full|20|" + effect + "|none::";
+                    ComboBox names = null;
+                    int[] shown = null;
+                    using (var timer = new Timer { Interval = 100 })
+                    {
+                        timer.Tick += (s, e) =>
+                        {
+                            timer.Stop();
+                            PE_EffectSettings_Control left = Ui.Get<PE_EffectSettings_Control>(gen, "effectSettingsLeft");
+                            names = Ui.Get<ComboBox>(left, "comboBoxEffectName");
+                            shown = Ui.Get<TabControl>(left, "tabControl1").TabPages.Cast<TabPage>().Select((p, i) => p.Visible ? i : -1).Where(i => i >= 0).ToArray();
+                            gen.Close();
+                        };
+                        timer.Start();
+                        gen.ShowDialog();
+                    }
+                    Assert.Equal(new[] { names.Items.IndexOf(effect.Split(':')[0]) }, shown);
+                }
+            }
+        }
+
+        [Fact]
         public void FavouritesAreEditedThenWrittenToAndReadFromTheSettingsFile()
         {
             const string favourites = "<EffectFavorites><Folder Name=\"Xmas\"><Effect Name=\"Red wash\" Parms=\"Mix_Average|0|0|full|20|" + Wash + "|none::\" />"
