@@ -64,6 +64,29 @@ namespace ZenriVel.PixelEditor.Tests
         }
 
         [Fact]
+        public void PictureStandsUprightOnAProp()
+        {
+            TestSetup.Settings();
+            string file = Path.Combine(TestSetup.TempFolder(), "upright.png");
+            using (Bitmap bmp = new Bitmap(1, 2))
+            {
+                bmp.SetPixel(0, 0, Color.Blue);
+                bmp.SetPixel(0, 1, Color.Lime);
+                bmp.Save(file);
+            }
+            PropClass prop = new PropClass { Name = "Matrix", Shape = "Matrix-Vertical", Parm1 = 1, Parm2 = 2, StringType = PropStringType.RGB, StartLocation = "Bottom Left" };
+            prop.Init();
+            using (rgbEffectsMixClass mixer = new rgbEffectsMixClass(prop))
+            {
+                mixer.String2Parms("Mix_Average|0|0|full|0|picture::" + Uri.EscapeDataString(file) + ",none,10|none::", 0, 100);
+                mixer.DoTick(0);
+                // The previews and the output read a node's colour at its BufferY; the higher appears higher.
+                Assert.Equal(Color.Blue.ToArgb(), mixer.GetMixedColor(MixChannel.left, 0, 1).ToArgb());
+                Assert.Equal(Color.Lime.ToArgb(), mixer.GetMixedColor(MixChannel.left, 0, 0).ToArgb());
+            }
+        }
+
+        [Fact]
         public void UnknownSettingsFieldsKeepTheirDefaults()
         {
             TestSetup.Settings();

@@ -4,7 +4,8 @@ using System.Drawing;
 namespace ZenriVel.PixelEditor.Effects
 {
     /// <summary>
-    /// A width-by-height buffer of RGB pixels; (0,0) is the top left.
+    /// A width-by-height buffer of RGB pixels. SetPixel and SetRGB take (0,0) as the top left, as
+    /// the effects draw; GetColor's y is a prop's BufferY, row 0 at the bottom.
     /// </summary>
     public class rgbArrayClass : IDisposable
     {
@@ -28,7 +29,7 @@ namespace ZenriVel.PixelEditor.Effects
 
         public void SetPixel(int x, int y, Color c)
         {
-            if (x >= 0 && x < width && y >= 0 && y < height) pixels[y * width + x] = c;
+            if (x >= 0 && x < width && y >= 0 && y < height) pixels[(height - 1 - y) * width + x] = c;
         }
 
         public void SetRGB(int x, int y, byte r, byte g, byte b)
