@@ -215,13 +215,16 @@ namespace ZenriVel.PixelEditor.Controls
         /// </summary>
         private void loadToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            FormPaletteSelect form = new FormPaletteSelect();
-            form.StartPosition = FormStartPosition.CenterParent;
+            string sPalette;
+            using (FormPaletteSelect form = new FormPaletteSelect())
+            {
+                form.StartPosition = FormStartPosition.CenterParent;
 
-            if (form.ShowDialog(this) == DialogResult.Cancel)
-                return;
+                if (form.ShowDialog(this) == DialogResult.Cancel)
+                    return;
 
-            string sPalette = form.GetSelectedPaletteString();
+                sPalette = form.GetSelectedPaletteString();
+            }
 
             if (string.IsNullOrEmpty(sPalette) == true)
                 return;
@@ -364,9 +367,11 @@ namespace ZenriVel.PixelEditor.Controls
         /// </summary>
         private void managePalettesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            FormPaletteManagement dlg = new FormPaletteManagement();
-            dlg.StartPosition = FormStartPosition.CenterParent;
-            dlg.ShowDialog(this);
+            using (FormPaletteManagement dlg = new FormPaletteManagement())
+            {
+                dlg.StartPosition = FormStartPosition.CenterParent;
+                dlg.ShowDialog(this);
+            }
 
         }
 

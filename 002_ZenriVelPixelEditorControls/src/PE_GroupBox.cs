@@ -48,8 +48,10 @@ namespace ZenriVel.PixelEditor.Controls
             textRect.X = textRect.X + 6;
             textRect.Width = tSize.Width;
             textRect.Height = tSize.Height;
-            e.Graphics.FillRectangle(new SolidBrush(this.BackColor), textRect);
-            e.Graphics.DrawString(this.Text, this.Font, new SolidBrush(this.ForeColor), textRect); 
+            using (SolidBrush backBrush = new SolidBrush(this.BackColor))
+                e.Graphics.FillRectangle(backBrush, textRect);
+            using (SolidBrush foreBrush = new SolidBrush(this.ForeColor))
+                e.Graphics.DrawString(this.Text, this.Font, foreBrush, textRect); 
         }
     }
 }

@@ -161,7 +161,7 @@ namespace ZenriVel.PixelEditor.Core
 
                         if (maxHi < lastDir)
                         {
-                            sizeWithoutCut -= (dirs[++maxHi].Length-1);
+                            sizeWithoutCut -= (dirs[maxHi++].Length-1);
                         }
                         if (maxDir == 0 && maxHi == lastDir)
                             break;

@@ -474,7 +474,7 @@ namespace ZenriVel.PixelEditor.Core
                         break;
 
                     case "Tree 270":
-                        InitVMatrix(275);
+                        InitVMatrix(270);
                         break;
 
                     case "Tree 360 wedges":

@@ -110,12 +110,12 @@ namespace ZenriVel.PixelEditor.Core
         private string LoadChannelDictionaries(IChannelGroup chgroup, bool genWarnings)
         {
             StringBuilder sb = new StringBuilder();
-            try
+            IChannel conflict;
+            for (int i = 0; i < chgroup.ChannelGroupCount; i++)
             {
-                IChannel conflict;
-                for (int i = 0; i < chgroup.ChannelGroupCount; i++)
+                IChannelGroup childGroup = chgroup.channelGroup(i);
+                try
                 {
-                    IChannelGroup childGroup = chgroup.channelGroup(i);
                     if (childGroup.ChannelGroupType == enumChannelGroupType.CHANNEL_GROUP_TYPE_CHANNEL)
                     {
                         // Mono-channel groups are assumed to also implement IChannel.
@@ -155,9 +155,11 @@ namespace ZenriVel.PixelEditor.Core
                         sb.Append(LoadChannelDictionaries(childGroup, genWarnings));
                     }
                 }
-            }
-            catch (Exception)
-            {
+                catch (Exception ex)
+                {
+                    // A channel that fails is left out and reported; the rest of the group still loads.
+                    sb.AppendLine("Channel \"" + childGroup.Name + "\": " + ex.Message);
+                }
             }
             return sb.ToString();
         }

@@ -96,8 +96,8 @@ namespace ZenriVel.PixelEditor.Core
                     return;
                 }
                 // Setting the height the first time, from the unassigned -1, does not mark the
-                // sequence as unsaved.
-                UnsavedChanges = ( m_WaveformHeight >= 0 );
+                // sequence as unsaved, nor clear changes already pending.
+                if (m_WaveformHeight >= 0) UnsavedChanges = true;
                 m_WaveformHeight = value;
             }
         }
@@ -1355,7 +1355,7 @@ namespace ZenriVel.PixelEditor.Core
         public List<SeqEventCollectionBase> TracksNeedingRecalc(bool includeSE)
         {
             List<SeqEventCollectionBase> changedTracks = new List<SeqEventCollectionBase>();
-            lock (SeqPropList)
+            lock (this)
             {
                 // Largest buffers come first, so the heaviest tracks are recalculated first.
                 var items = (from sc in this.SeqPropList orderby sc.BufferSize() descending select sc);

@@ -24,7 +24,7 @@ namespace ZenriVel.PixelEditor.Core
 
         public void GetIntensityValue(int channelIdx, int tick, out byte intensity, out bool hasEffect)
         {
-            // Maps a group-relative channel index into the prop's own channel index.
+            // Maps the prop's own channel index into the group's channel space.
             SeqProp.GetIntensityValue(ChannelOffset + channelIdx, tick, out intensity, out hasEffect);
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
@@ -71,6 +72,18 @@ namespace ZenriVel.PixelEditor.Tests
                 Ui.Get<ToolStripButton>(design, "toolStripButtonRedo").PerformClick();
                 Assert.Equal(new[] { middle, middle }, new[] { low.CenterY, high.CenterY }, new Near());
             }
+        }
+
+        [Fact]
+        public void Tree270SpreadsItsColumnsOverThreeQuartersOfACircle()
+        {
+            PropClass tree = new PropClass { Name = "Tree", Shape = "Tree 270", Parm1 = 4, Parm2 = 10, Parm3 = 0,
+                StringType = PropStringType.RGB, ChannelGrid = "Regular,1,1;Regular,1,31;Regular,1,61;Regular,1,91", StartLocation = "Bottom Left" };
+            tree.Init();
+            // columns 90 degrees apart from -135: the outer one stands straight behind its neighbour
+            Func<int, float> x = column => tree.NodeList.Single(n => n.BufferX == column && n.BufferY == 0).ScreenCoords[0].ScreenX;
+            Assert.Equal(x(1), x(0), new Near());
+            Assert.Equal(x(2), x(3), new Near());
         }
 
         private class Near : System.Collections.Generic.IEqualityComparer<float>

@@ -114,6 +114,14 @@ namespace ZenriVel.PixelEditor.Tests
                 .Replace("name=\"Star blue\" device=\"DMX_UNIVERSE\" network=\"1\" unit=\"0\" circuit=\"3\"", "name=\"Star blue\" device=\"DMX_UNIVERSE\" network=\"1\" unit=\"0\" circuit=\"2\""));
             SESequenceClass se = new SESequenceClass();
             Assert.Contains("Star blue", se.Load(lms));
+
+            // a conflict on network 16 is reported, and the group's later channels still load
+            File.WriteAllText(lms, File.ReadAllText(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "data", "sample.lms"))
+                .Replace("network=\"0\" unit=\"1\" circuit=\"1\"", "network=\"16\" unit=\"1\" circuit=\"2\"")
+                .Replace("name=\"Arch 1\" device=\"RALLEREX\" network=\"0\"", "name=\"Arch 1\" device=\"RALLEREX\" network=\"16\""));
+            se = new SESequenceClass();
+            Assert.Contains("Arch 1", se.Load(lms));
+            Assert.NotNull(se.FindPhysicalChannel(SequenceClass.Channel2String((int)BelmeVan.enumDeviceType.DEVICE_TYPE_RALLEREX, 0, 1, 3)));
         }
 
         private static string Marks(SequenceClass seq, int grid)

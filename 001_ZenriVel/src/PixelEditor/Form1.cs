@@ -248,14 +248,16 @@ namespace ZenriVel.PixelEditor
                 return;
             }
             // While the effect generator is visible it takes every tick and the current sequence
-            // tab gets none, so the two never advance together.
+            // tab gets none, so the two never advance together. The tab is read once, since closing
+            // it on the UI thread clears the field.
+            PE_SequenceTab_Control seqTabCtl = CurrentSeqTabCtl;
             if (effectDialog.Visible)
             {
                 effectDialog.DoTick(-1);
             }
-            else if (CurrentSeqTabCtl != null)
+            else if (seqTabCtl != null)
             {
-                CurrentSeqTabCtl.DoTick(PlaybackLocation);
+                seqTabCtl.DoTick(PlaybackLocation);
             }
 
             Interlocked.Exchange(ref m_usingTimer, 0);

@@ -519,6 +519,7 @@ namespace ZenriVel.PixelEditor
             if (dialog.ShowDialog() != DialogResult.OK)
                 return;
             m_backgroundFile = dialog.FileName;
+            GL.DeleteTextures(1, ref m_texture);
             m_texture = OpenGLUtils.LoadTexture(m_backgroundFile);
             glControl1.Invalidate();
         }
