@@ -13,7 +13,7 @@ using ZenriVel.PixelEditor.Effects;
 namespace ZenriVel.PixelEditor.Tests
 {
     /// <summary>
-    /// J17: the Effect Generator's effect string, mix controls and favourites, and the palette
+    /// The Effect Generator's effect string, mix controls and favourites, and the palette
     /// panel (controls library) of each side.
     /// </summary>
     public class EffectGeneratorTests

@@ -9,7 +9,7 @@ using ZenriVel.PixelEditor.Effects;
 namespace ZenriVel.PixelEditor.Tests
 {
     /// <summary>
-    /// J29: each built-in effect renders a moving picture and keeps its settings in its string.
+    /// Each built-in effect renders a moving picture and keeps its settings in its string.
     /// </summary>
     public class EffectTests
     {

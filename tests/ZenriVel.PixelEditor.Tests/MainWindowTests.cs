@@ -8,7 +8,7 @@ using ZenriVel.PixelEditor.Effects;
 namespace ZenriVel.PixelEditor.Tests
 {
     /// <summary>
-    /// J1: the program starts from its Main, J8: the intensity file behind the licence check.
+    /// The program starts from its Main; the intensity file behind the licence check.
     /// </summary>
     public class MainWindowTests
     {

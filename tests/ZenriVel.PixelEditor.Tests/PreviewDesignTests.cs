@@ -9,7 +9,7 @@ using ZenriVel.PixelEditor.Core;
 namespace ZenriVel.PixelEditor.Tests
 {
     /// <summary>
-    /// J20: the prop dialog, J22: Format and Undo/Redo in Preview Design.
+    /// The prop dialog, Format and Undo/Redo in Preview Design.
     /// </summary>
     public class PreviewDesignTests
     {

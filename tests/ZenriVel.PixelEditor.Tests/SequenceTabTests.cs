@@ -10,7 +10,7 @@ using ZenriVel.PixelEditor.Core;
 namespace ZenriVel.PixelEditor.Tests
 {
     /// <summary>
-    /// J4-J9, J12, J25-J28: a sequence tab that the main window opens, edited, played and saved.
+    /// A sequence tab that the main window opens, edited, played and saved.
     /// </summary>
     public class SequenceTabTests
     {
@@ -66,7 +66,7 @@ namespace ZenriVel.PixelEditor.Tests
                 TabPage page = Ui.Get<TabControl>(form, "tabControlSeq").SelectedTab;
                 Assert.Equal("sample.lms", page.Text);
                 Assert.True(Item(form, "saveToolStripMenuItem").Enabled);
-                Assert.False(Item(form, "saveIntensityStripMenuItem").Enabled);   // J8: the licence refuses
+                Assert.False(Item(form, "saveIntensityStripMenuItem").Enabled);   // the licence refuses
                 ToolStripMenuItem recent = Ui.Get<ToolStripMenuItem>(form, "recentFilesToolStripMenuItem");
                 Assert.All(recent.DropDownItems.Cast<ToolStripItem>(), item => Assert.False(item.Visible));   // open ones hidden
 

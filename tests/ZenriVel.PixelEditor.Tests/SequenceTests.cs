@@ -7,7 +7,7 @@ using ZenriVel.PixelEditor.Core;
 namespace ZenriVel.PixelEditor.Tests
 {
     /// <summary>
-    /// J4/J6: a sequence opens with its PE file, effects and timing marks are saved.
+    /// A sequence opens with its PE file, effects and timing marks are saved.
     /// </summary>
     public class SequenceTests
     {

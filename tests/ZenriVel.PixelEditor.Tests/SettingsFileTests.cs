@@ -7,7 +7,7 @@ using ZenriVel.PixelEditor.Effects;
 namespace ZenriVel.PixelEditor.Tests
 {
     /// <summary>
-    /// J2: the settings file keeps previews, props, groups, palettes and the recent files.
+    /// The settings file keeps previews, props, groups, palettes and the recent files.
     /// </summary>
     public class SettingsFileTests
     {

@@ -11,7 +11,7 @@ using ZenriVel.PixelEditor.Core;
 namespace ZenriVel.PixelEditor.Tests
 {
     /// <summary>
-    /// J18: the channel values that playback sends to the control panel (stand-in).
+    /// The channel values that playback sends to the control panel (stand-in).
     /// </summary>
     public class SharedOutputTests
     {
