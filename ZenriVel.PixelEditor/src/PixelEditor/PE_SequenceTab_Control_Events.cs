@@ -148,16 +148,16 @@ namespace ZenriVel.PixelEditor
         {
             // The local holds the new checked state, the inverse of the item's current state, not
             // the state before the click.
-            bool wasChecked = !lockTimingsToolStripMenuItem1.Checked;
-            lockTimingsToolStripMenuItem1.Checked = wasChecked;
-            this.TimingMarksLocked = wasChecked;
+            bool isChecked = !lockTimingsToolStripMenuItem1.Checked;
+            lockTimingsToolStripMenuItem1.Checked = isChecked;
+            this.TimingMarksLocked = isChecked;
         }
 
         private void dragEventsWithTimingsToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            bool wasChecked = !dragEventsWithTimingsToolStripMenuItem1.Checked;
-            dragEventsWithTimingsToolStripMenuItem1.Checked = wasChecked;
-            this.DragEventsWithTimings = wasChecked;
+            bool isChecked = !dragEventsWithTimingsToolStripMenuItem1.Checked;
+            dragEventsWithTimingsToolStripMenuItem1.Checked = isChecked;
+            this.DragEventsWithTimings = isChecked;
         }
 
         private void addViewToolStripMenuItem_Click(object sender, EventArgs e)
