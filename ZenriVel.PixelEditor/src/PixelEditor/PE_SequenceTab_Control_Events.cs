@@ -250,12 +250,12 @@ namespace ZenriVel.PixelEditor
 
                 if (Row < ListBoxProps.Items.Count)
                 {
-                    int ColumnIndex = this.toolStripComboBoxTimingGrid.SelectedIndex;
-                    int Column = timelineControl.Pixel2Centisecond(point.X);
-                    int Timemark = m_seq.FindTimingIndex(ColumnIndex, Column);
+                    int TimingGrid = this.toolStripComboBoxTimingGrid.SelectedIndex;
+                    int Centisecond = timelineControl.Pixel2Centisecond(point.X);
+                    int Timemark = m_seq.FindTimingIndex(TimingGrid, Centisecond);
 
-                    m_selectEndTime = m_seq.EndCentisecond(ColumnIndex, Timemark);
-                    m_selectStartTime = m_seq.StartCentisecond(ColumnIndex, Timemark);
+                    m_selectEndTime = m_seq.EndCentisecond(TimingGrid, Timemark);
+                    m_selectStartTime = m_seq.StartCentisecond(TimingGrid, Timemark);
 
                     m_selectStartPropIdx = m_selectEndPropIdx = Row;
 
