@@ -201,7 +201,7 @@ namespace ZenriVel.PixelEditor
 
         private void toolStripButtonPlayAll_Click(object sender, EventArgs e)
         {
-            // Play All plays the visible rows over the full time span; Play Visible limits
+            // Play All plays every prop over the full time span; Play Visible limits
             // playback to the visible columns.
             PlayPreview(PlaybackRange.full);
         }
