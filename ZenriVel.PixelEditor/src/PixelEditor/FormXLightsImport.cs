@@ -1,8 +1,8 @@
 /*
  * Lets the user pick a sequence XML file, loads it into xLightsXML, and fills a grid with the
- * model names from its first tr row so that each one can be matched to a TARGET-sequenced prop.
- * Choosing a file enables Import, after which the caller reads Filename, xLightsXML and
- * GetMapping. Preview must be set before a file is chosen.
+ * model names from its first tr row so that each one can be matched to a Pixel Editor prop.
+ * Choosing a file enables Import, after which the caller reads xLightsXML and GetMapping.
+ * Preview must be set before a file is chosen.
  */
 using System;
 using System.Linq;
@@ -65,8 +65,8 @@ namespace ZenriVel.PixelEditor
                 return;
             }
 
-            // Only props sequenced by TARGET are offered, sorted by name, after the fixed DO NOT
-            // IMPORT choice.
+            // Only props sequenced by the Pixel Editor are offered, sorted by name, after the fixed
+            // DO NOT IMPORT choice.
             IEnumerable<string> txtBoxItems = Preview.props.ObjecList().Where(p => p.SequenceMethod == PropSequenceMethod.PixelEditor).OrderBy(p => p.Name).Select(p => p.Name);
             DataGridViewComboBoxColumn rallerexBox = (DataGridViewComboBoxColumn)dataGridView1.Columns[1];
             dataGridView1.Rows.Clear();
