@@ -1124,7 +1124,7 @@ namespace ZenriVel.PixelEditor
             if (listBoxProps.SelectedItems.Count == 0 || m_processingSelectionChange)
                 return;
             foreach (Core.PropClass prop in SelectedItems())
-                prop.PreviewBulbSize = (int)trackBarBulbSize.Value;
+                prop.PreviewBulbSize = trackBarBulbSize.Value;
             glControl1.Invalidate();
         }
 
