@@ -277,7 +277,7 @@ namespace ZenriVel.PixelEditor
             }
             Label[] labels = { labelParm1, labelParm2, labelParm3 };
             NumericUpDown[] numbers = { numericUpDownParm1, numericUpDownParm2, numericUpDownParm3 };
-            for (int i = 0; i < 3; i++)
+            for (int i = 0; i < labels.Length; i++)
             {
                 labels[i].Text = parms[i];
                 labels[i].Visible = numbers[i].Visible = parms[i] != null;
