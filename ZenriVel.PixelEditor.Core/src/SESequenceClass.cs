@@ -124,7 +124,7 @@ namespace ZenriVel.PixelEditor.Core
                         {
                             // The address string is the dictionary key, so two channels with the
                             // same device, network, unit and circuit collide.
-                            String name = SequenceClass.Channel2String((int)childChannel.DeviceType, childChannel.Network, (int)childChannel.Unit, childChannel.Circuit);
+                            String name = SequenceClass.Channel2String((int)childChannel.DeviceType, childChannel.Network, childChannel.Unit, childChannel.Circuit);
                             if (m_PhysicalChannels.TryGetValue(name, out conflict))
                             {
                                 // On a duplicate address the first channel seen keeps the key and
@@ -196,8 +196,7 @@ namespace ZenriVel.PixelEditor.Core
             // The prefix check keeps repeated calls from stacking "Migrated to PE-" on the name.
             if (!channel.Name.StartsWith("Migrated to"))
             {
-                String s = "Migrated to PE-" + channel.Name;
-                channel.Name = s;
+                channel.Name = "Migrated to PE-" + channel.Name;
             }
             channel.DeviceType = enumDeviceType.DEVICE_TYPE_NONE;
 
@@ -206,8 +205,7 @@ namespace ZenriVel.PixelEditor.Core
             {
                 if (!chGroup.Name.StartsWith("Migrated to"))
                 {
-                    String s = "Migrated to PE-" + chGroup.Name;
-                    chGroup.Name = s;
+                    chGroup.Name = "Migrated to PE-" + chGroup.Name;
                 }
             }
 

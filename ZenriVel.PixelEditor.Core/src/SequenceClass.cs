@@ -769,7 +769,7 @@ namespace ZenriVel.PixelEditor.Core
         }
         public static string Channel2String(ChannelStruct ch)
         {
-            return Channel2String((int)ch.devtype, ch.netnum, (int)ch.unitnum, (int)ch.circuit);
+            return Channel2String((int)ch.devtype, ch.netnum, ch.unitnum, ch.circuit);
         }
 
         public static string ChannelString2UserString(string channelString)
