@@ -454,12 +454,11 @@ namespace ZenriVel.PixelEditor.Core
             }
                 
             // don't allow making timing mark 0 milliseconds long
-            int prevMark = EndCentisecond(timelineIdx, markIdx);
-            // Despite the names, nextMark is the start of the previous mark and prevMark is the
-            // end of this one. The new position must lie strictly between them, so no mark becomes
-            // zero length or crosses a neighbour.
-            int nextMark = markIdx > 0 ? StartCentisecond(timelineIdx, markIdx - 1) : 1;
-            if( nextMark >= markNewCSec || markNewCSec >= prevMark)
+            int markEnd = EndCentisecond(timelineIdx, markIdx);
+            // The new position must lie strictly between the start of the previous mark and the
+            // end of this one, so no mark becomes zero length or crosses a neighbour.
+            int prevMarkStart = markIdx > 0 ? StartCentisecond(timelineIdx, markIdx - 1) : 1;
+            if( prevMarkStart >= markNewCSec || markNewCSec >= markEnd)
             {
                 return false;
             }
