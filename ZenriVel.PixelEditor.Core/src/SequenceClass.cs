@@ -1107,7 +1107,7 @@ namespace ZenriVel.PixelEditor.Core
         }
         #endregion
 
-        #region Huffman (Intensity 'blob' file)
+        #region Intensity 'blob' file
         public void WriteIntensityFile()
         {
             // Layout, in write order: version, tick length in centiseconds, tick count, prop
@@ -1136,18 +1136,18 @@ namespace ZenriVel.PixelEditor.Core
                                                                 // written is the same as the track order reconstructed?
 
                     circuitsLNI.Clear();
-                    PropClass foo = seqProps[trackIdx].PropOrGroup as PropClass;
-                    if (foo != null)
+                    PropClass prop = seqProps[trackIdx].PropOrGroup as PropClass;
+                    if (prop != null)
                     {
-                        // triIdx counts channels across all nodes of the prop, so it is the
+                        // propChannelIdx counts channels across all nodes of the prop, so it is the
                         // channel's position within the prop, not within the node.
-                        int triIdx = 0;
-                        foreach (PropNodeClass node in foo.NodeList)
+                        int propChannelIdx = 0;
+                        foreach (PropNodeClass node in prop.NodeList)
                         {
                             for (int channelidx = 0; channelidx < node.ChannelCount; channelidx++)
                             {
-                                circuitsLNI.Add(new SeqPropIndex(seqProps[trackIdx], triIdx, node, channelidx));
-                                triIdx++;
+                                circuitsLNI.Add(new SeqPropIndex(seqProps[trackIdx], propChannelIdx, node, channelidx));
+                                propChannelIdx++;
                             }
                         }
 
@@ -1207,11 +1207,11 @@ namespace ZenriVel.PixelEditor.Core
             readonly SequencePropPE seqprop;
             readonly PropNodeClass propNode;
             readonly int propNodeIdx;
-            readonly int seqPropIdx;
-            public SeqPropIndex(SequencePropPE seqprop, int seqPropIdx, PropNodeClass propNode, int propNodeIdx)
+            readonly int propChannelIdx;
+            public SeqPropIndex(SequencePropPE seqprop, int propChannelIdx, PropNodeClass propNode, int propNodeIdx)
             {
                 this.seqprop = seqprop;
-                this.seqPropIdx = seqPropIdx;
+                this.propChannelIdx = propChannelIdx;
                 this.propNode = propNode;
                 this.propNodeIdx = propNodeIdx;
             }
@@ -1221,11 +1221,11 @@ namespace ZenriVel.PixelEditor.Core
             /// </summary>
             public byte GetCorrectedIntensity(int tick)
             {
-                byte intensity = seqprop.GetCompositeIntensity(seqPropIdx, tick);
-                PropClass seq = seqprop.PropOrGroup as PropClass;
-                if (seq != null)
+                byte intensity = seqprop.GetCompositeIntensity(propChannelIdx, tick);
+                PropClass prop = seqprop.PropOrGroup as PropClass;
+                if (prop != null)
                 {
-                    return seq.ApplyDimmingCurve(intensity);
+                    return prop.ApplyDimmingCurve(intensity);
                 }
                 return intensity;
             }
