@@ -658,8 +658,7 @@ namespace ZenriVel.PixelEditor.Core
                             {
                                 continue;
                             }
-                            int offset = pg.ChannelOffset(prop);
-                            sequenceProp.ParentGroups.Add(new SequencePropOffset(parentSequenceProp, offset));
+                            sequenceProp.ParentGroups.Add(new SequencePropOffset(parentSequenceProp, pg.ChannelOffset(prop)));
                         }
                     }
                 }
@@ -1342,8 +1341,7 @@ namespace ZenriVel.PixelEditor.Core
             {
                 for (int track = 0; track < sp.EventTrackCount; track++)
                 {
-                    var tr = sp.GetEventTrackPE(track);
-                    effects.AddRange(tr.GetAllEffects());
+                    effects.AddRange(sp.GetEventTrackPE(track).GetAllEffects());
                 }
             }
 
