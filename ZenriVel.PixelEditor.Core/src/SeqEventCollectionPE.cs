@@ -569,7 +569,7 @@ namespace ZenriVel.PixelEditor.Core
              // intensity, with no scaling.
              if (EventList[0] == "00")
              {
-                 Add(startCSec, endCSec, 100, 100, EventList[1]);
+                 Add(startCSec, endCSec, SequenceClass.MaxIntensity, SequenceClass.MaxIntensity, EventList[1]);
                  return;
              }
 
@@ -771,14 +771,14 @@ namespace ZenriVel.PixelEditor.Core
             }
 
             // Merge with an equal event starting where this one ends
-            int newKey = eventList.IndexOfKey(endCSec);
-            if (newKey >= 0 &&
-                eventList.Values[newKey].StartIntensity == startIntensity &&
-                eventList.Values[newKey].EndIntensity == endIntensity &&
-                eventList.Values[newKey].Effect == effect)
+            int nextIndex = eventList.IndexOfKey(endCSec);
+            if (nextIndex >= 0 &&
+                eventList.Values[nextIndex].StartIntensity == startIntensity &&
+                eventList.Values[nextIndex].EndIntensity == endIntensity &&
+                eventList.Values[nextIndex].Effect == effect)
             {
-                endCSec = eventList.Values[newKey].EndCSec;
-                RemoveWithUndo(newKey);
+                endCSec = eventList.Values[nextIndex].EndCSec;
+                RemoveWithUndo(nextIndex);
             }
 
             AddWithUndo(startCSec, new SequenceEvent(endCSec, startIntensity, endIntensity, effect));
