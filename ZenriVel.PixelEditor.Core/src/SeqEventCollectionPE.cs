@@ -573,7 +573,7 @@ namespace ZenriVel.PixelEditor.Core
                  return;
              }
 
-             int SrcDuration = endCSec - startCSec;
+             int TargetDuration = endCSec - startCSec;
 
              int OrigDuration;
              if (!int.TryParse(EventList[0], out OrigDuration))
@@ -585,7 +585,7 @@ namespace ZenriVel.PixelEditor.Core
              // Stretches or squeezes the copied events to fit the new range unless pasteByTime is
              // set. For example, copied from 200 csec and pasted into 100 csec gives a ratio of
              // 0.5, so an event at 40 lands at 20.
-             double Ratio = pasteByTime ? 1.0 : (double)SrcDuration / (double)OrigDuration;
+             double Ratio = pasteByTime ? 1.0 : (double)TargetDuration / (double)OrigDuration;
 
              for (int i = 1; i < EventList.Length; i++)
              {
@@ -649,13 +649,13 @@ namespace ZenriVel.PixelEditor.Core
                 if (ClipStart < startCSec && ClipEnd > endCSec)
                 {
                     // Clip is bigger than the selection. 
-                    SequenceEvent EvtToBeUndone1 = new SequenceEvent(startCSec, ClipEvent.StartIntensity, MidIntensity(i, startCSec), ClipEvent.Effect);
+                    SequenceEvent HeadEvt = new SequenceEvent(startCSec, ClipEvent.StartIntensity, MidIntensity(i, startCSec), ClipEvent.Effect);
                     // The tail is keyed at endCSec, so the loop condition Keys[i] < endCSec stops
                     // before reaching it.
-                    SequenceEvent EvtToBeUndone2 = new SequenceEvent(ClipEvent.EndCSec, MidIntensity(i, endCSec), ClipEvent.EndIntensity, ClipEvent.Effect);
+                    SequenceEvent TailEvt = new SequenceEvent(ClipEvent.EndCSec, MidIntensity(i, endCSec), ClipEvent.EndIntensity, ClipEvent.Effect);
                     RemoveWithUndo(i);
-                    AddWithUndo(ClipStart, EvtToBeUndone1);
-                    AddWithUndo(endCSec, EvtToBeUndone2);
+                    AddWithUndo(ClipStart, HeadEvt);
+                    AddWithUndo(endCSec, TailEvt);
                     continue;
                 }
                 if (ClipStart >= startCSec && ClipEnd <= endCSec)
@@ -667,21 +667,21 @@ namespace ZenriVel.PixelEditor.Core
                 if (ClipStart < startCSec)
                 {
                     // Clip overlap beginning of selection
-                    SequenceEvent EvtToBeDeleted = new SequenceEvent(startCSec, ClipEvent.StartIntensity, MidIntensity(i, startCSec), ClipEvent.Effect);
+                    SequenceEvent TrimmedEvt = new SequenceEvent(startCSec, ClipEvent.StartIntensity, MidIntensity(i, startCSec), ClipEvent.Effect);
                     RemoveWithUndo(i);
                     // The head is trimmed to end at startCSec, and the event is re-added under the
                     // same key so it keeps its index. i then moves past it.
-                    AddWithUndo(ClipStart, EvtToBeDeleted);
+                    AddWithUndo(ClipStart, TrimmedEvt);
                     i++;
                     continue;
                 }
                 if (ClipEnd > endCSec)
                 {
                     // Clip overlap end of selection
-                    SequenceEvent EvtToBeDeleted = new SequenceEvent(ClipEvent.EndCSec, MidIntensity(i, endCSec), ClipEvent.EndIntensity, ClipEvent.Effect);
+                    SequenceEvent TrimmedEvt = new SequenceEvent(ClipEvent.EndCSec, MidIntensity(i, endCSec), ClipEvent.EndIntensity, ClipEvent.Effect);
                     RemoveWithUndo(i);
                     // The tail is trimmed to start at endCSec, and the new key ends the loop.
-                    AddWithUndo(endCSec, EvtToBeDeleted);
+                    AddWithUndo(endCSec, TrimmedEvt);
                     i++;
                 }
             }
