@@ -1022,9 +1022,7 @@ namespace ZenriVel.PixelEditor.Core
             IntensityData.Clear(Sequence.TotalTicks, rgbMix.PropOrGroup);
         }
         
-        // Every timing mark has one of these objects
-        // With data for the timing marks stored.
-        // and when it is drawn it draws seconds 0.0 thru 0.99
+        // Replays the whole sequence tick by tick and stores each tick's intensities.
         public override void CalculateIntensityValues()
         {
             bool lockTaken = false;
