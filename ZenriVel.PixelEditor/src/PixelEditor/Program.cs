@@ -67,8 +67,7 @@ namespace ZenriVel.PixelEditor
             // not apply.
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            var form1 = new Form1();
-            Application.Run(form1);
+            Application.Run(new Form1());
         }
     }
 }
