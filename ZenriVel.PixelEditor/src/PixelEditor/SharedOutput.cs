@@ -247,7 +247,7 @@ namespace ZenriVel.PixelEditor
                                                     byteCounter++;
 
                                                     // preview bulbs are not harmony darkeded in gl because that was a pain
-                                                    float brightness = (float)(intensity / 255f);
+                                                    float brightness = intensity / 255f;
                                                     colorList.Add(ColorUtils.Darken(prop.TraditionalColorList[i], brightness));
 
                                                     // Send individual lighting commands to the lights if need be.
@@ -282,7 +282,7 @@ namespace ZenriVel.PixelEditor
                                                 byteCounter++;
                                             
                                                 // preview bulbs are not harmony darkened in gl because that was a pain
-                                                float brightness = (float)(intensity / 255f);
+                                                float brightness = intensity / 255f;
 
                                                 for (int i = 0; i < prop.TraditionalColorList.Count; i++)
                                                 {
