@@ -240,7 +240,7 @@ namespace ZenriVel.PixelEditor
 
                                                 for (int i = 0; i < prop.TraditionalColorList.Count; i++)
                                                 {
-                                                    // Single reads one intensity per traditional color
+                                                    // Channel per color reads one intensity per traditional color
                                                     // for each node, so node k uses indices k*Count
                                                     // through k*Count+Count-1.
                                                     byte intensity = seqPropBase.GetCompositeIntensity(byteCounter, tick);
@@ -277,7 +277,7 @@ namespace ZenriVel.PixelEditor
                                                 // Build a list of colors from what's playing and use it for every pixel
                                                 List<Color> colorList = new List<Color>();
 
-                                                // Every has one shared channel plus each bulb has it's own color. Read and cache the single channel value.
+                                                // A multicolor string has one shared channel plus each bulb has it's own color. Read and cache the single channel value.
                                                 byte intensity = seqPropBase.GetCompositeIntensity(byteCounter, tick);
                                                 byteCounter++;
                                             
@@ -292,7 +292,7 @@ namespace ZenriVel.PixelEditor
                                                 // Send individual lighting commands to the lights if need be. Just once this time
                                                 if (sendLightingCommands)
                                                 {
-                                                    // Only channel 0 is sent, because Every has one
+                                                    // Only channel 0 is sent, because a multicolor string has one
                                                     // shared dimming channel per node.
                                                     SetLightingChannel(node.Channels[0],prop.ApplyDimmingCurve(intensity));
                                                 }
