@@ -561,7 +561,7 @@ namespace ZenriVel.PixelEditor
             {
                 return String.Empty;
             }
-            // Four spaces become one, then double spaces become one; three or five spaces in a row
+            // Four spaces become one, then double spaces become one; three or six spaces in a row
             // still leave two behind.
             return wmiString.Replace("(TM)", "™")
                     .Replace("(tm)", "™")
