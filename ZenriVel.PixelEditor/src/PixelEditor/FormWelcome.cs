@@ -43,10 +43,10 @@ namespace ZenriVel.PixelEditor
 
         /// <summary>
         /// Runs when the form loads, before it is first shown, and fills the box from one RTF
-        /// string. Every paragraph starts with \pard, which resets indents and spacing. Because of
+        /// string. Each run of paragraphs starts with \pard, which resets indents and spacing. Because of
         /// that, list paragraphs indented with \fi-360\li720 (a 720-twip, half-inch left margin
         /// with the first line pulled back 360 twips for the bullet) do not carry that indent into
-        /// the body text after them. \sb240 puts 12 pt before a heading, \sa160 puts 8 pt after
+        /// the body text after them. \sb240 puts 12 pt before the title, \sa160 puts 8 pt after
         /// each body paragraph, and \sl252\slmult1 sets line spacing to 252/240, about 1.05 lines.
         /// </summary>
         private void FormWelcome_Load(object sender, EventArgs e)
