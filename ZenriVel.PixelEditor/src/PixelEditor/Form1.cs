@@ -860,9 +860,9 @@ namespace ZenriVel.PixelEditor
 
         private void managePreviewsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            FormPreviewListDialog propDialog = new FormPreviewListDialog();
-            propDialog.StartPosition = FormStartPosition.CenterParent;
-            propDialog.ShowDialog(this);
+            FormPreviewListDialog previewListDialog = new FormPreviewListDialog();
+            previewListDialog.StartPosition = FormStartPosition.CenterParent;
+            previewListDialog.ShowDialog(this);
             SharedObjects.Save();
         }
 
@@ -1048,11 +1048,11 @@ namespace ZenriVel.PixelEditor
         {
             if (CurrentSeqTabCtl != null)
             {
-                int newHeightIdx = CurrentSeqTabCtl.WaveformHeight;
-                hideToolStripMenuItem.Checked = newHeightIdx == 0;
-                smallToolStripMenuItem.Checked = newHeightIdx == 1;
-                mediumToolStripMenuItem.Checked = newHeightIdx == 2;
-                largeToolStripMenuItem.Checked = newHeightIdx == 3;
+                int heightIdx = CurrentSeqTabCtl.WaveformHeight;
+                hideToolStripMenuItem.Checked = heightIdx == 0;
+                smallToolStripMenuItem.Checked = heightIdx == 1;
+                mediumToolStripMenuItem.Checked = heightIdx == 2;
+                largeToolStripMenuItem.Checked = heightIdx == 3;
             }
         }
 
