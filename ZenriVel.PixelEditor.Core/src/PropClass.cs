@@ -752,7 +752,7 @@ namespace ZenriVel.PixelEditor.Core
                     int offset = i % numStrings;
                     // offset calculations
                     int circuit = (BottomStart ? i : arSize - i - 1);
-                    float offsetX = (float)((float)(circuit + 0.5f) / arSize);
+                    float offsetX = (circuit + 0.5f) / arSize;
                     // Hook size shrinks linearly across columns. Which end is largest depends on
                     // the start side and on which way the cane faces (degrees -1).
                     double scaleX = baseRadians * (BottomStart ^ degrees == -1 ? arSize - i - 1 : i);
@@ -762,7 +762,7 @@ namespace ZenriVel.PixelEditor.Core
                     {
                         // Output offset calculations
                         int perNode = RightStart == (offset % 2 == 0) ? nodesPerString - j - 1 : j;
-                        float outOff = (float)(perNode + 0.5f) / nodesPerString;
+                        float outOff = (perNode + 0.5f) / nodesPerString;
                         PropNodeClass node = new PropNodeClass(idx, chPerNode, circuit, perNode);
                         // The channel position counts along the whole physical string: earlier
                         // runs in the same string come first.
@@ -835,7 +835,7 @@ namespace ZenriVel.PixelEditor.Core
                     {
                         // The loop runs totalNodes times, every run of every string. This matches
                         // the RGB branch bulb for bulb.
-                        float outOff = (float)(currPercent + 0.5f) / nodesPerString;
+                        float outOff = (currPercent + 0.5f) / nodesPerString;
                         float bulbPos = BottomStart ? bulbIndex : arSize - bulbIndex - 1;
                         float offsetX = (bulbPos + 0.5f) / arSize;
                         if (degrees == 0)
@@ -922,8 +922,8 @@ namespace ZenriVel.PixelEditor.Core
                         PropNodeClass node = new PropNodeClass(idx, chPerNode, opNode, opString);
                         SetNodeChannels(node, (offset * nodesPerString) + j);
                         m_NodeList.Add(node);
-                        node.AppendScreenCoord((float)(opNode + 0.5f) / nodesPerString - 0.5f,
-                        (float)(opString + 0.5f) / arSize - 0.5f, 1);
+                        node.AppendScreenCoord((opNode + 0.5f) / nodesPerString - 0.5f,
+                        (opString + 0.5f) / arSize - 0.5f, 1);
                     }
                 }
             }
@@ -946,7 +946,7 @@ namespace ZenriVel.PixelEditor.Core
                     for (int Count = 0; Count < totalNodes; Count++)
                     {
                         float offsetX = (currPercent + 0.5f) / nodesPerString;
-                        float offsetY = (float)((TopStart ? bulbIndex : arSize - bulbIndex - 1) + 0.5f) / arSize;
+                        float offsetY = ((TopStart ? bulbIndex : arSize - bulbIndex - 1) + 0.5f) / arSize;
                         node.AppendScreenCoord(offsetX - 0.5f, offsetY - 0.5f, 1);
                         currPercent += direction;
                         if ((currPercent < 0) || (currPercent >= nodesPerString))
@@ -1545,7 +1545,7 @@ namespace ZenriVel.PixelEditor.Core
 
                     double leftLessThanRight = baseOffset - firstCornerOffset;
 
-                    double onLineBetween = (double)(leftLessThanRight) / pointStep;
+                    double onLineBetween = leftLessThanRight / pointStep;
 
                     double firstRadius = firstPoint % 2 == 0 ? distFromCenterOuter : distFromCenterInner;
                     double xAtLeft = firstRadius * Math.Sin((firstCornerOffset) * 2.0 * Math.PI);
@@ -1657,7 +1657,7 @@ namespace ZenriVel.PixelEditor.Core
 
                 for (int j = 0; j < nodesPerString; j++)
                 {
-                    m_NodeList[i].AppendScreenCoord((float)(xPos + 0.5f) / xOr0 - 0.5f, (float)(yPos + 0.5f) / Parm2 - 0.5f, 1);
+                    m_NodeList[i].AppendScreenCoord((xPos + 0.5f) / xOr0 - 0.5f, (yPos + 0.5f) / Parm2 - 0.5f, 1);
 
                     int newX = xPos + (ddY[circuit] * inc);
                     int newY = yPos + (ddX[circuit] * inc);
@@ -1743,7 +1743,7 @@ namespace ZenriVel.PixelEditor.Core
                     }
                     // The widest row sets the width. Shorter rows are spaced as if they were
                     // padded on the right.
-                    node.AppendScreenCoord((float)(colIdx + 0.5f) / x - 0.5f, (float)(rowVal + 0.5f) / y - 0.5f, 1);
+                    node.AppendScreenCoord((colIdx + 0.5f) / x - 0.5f, (rowVal + 0.5f) / y - 0.5f, 1);
                 }
             }
 
