@@ -734,8 +734,8 @@ namespace ZenriVel.PixelEditor.Core
             if ((degrees == 180) || (degrees == 360))
                 myStart += (deltaRadian / 2.0); // try to make clock-hand pointing up be in between the two vertical lines
 
-            bool BottomStart = StartLocation.EndsWith("Left");
-            bool RightStart = StartLocation.StartsWith("Top");
+            bool LeftStart = StartLocation.EndsWith("Left");
+            bool TopStart = StartLocation.StartsWith("Top");
 
             double cutoffPer = 0.75; // assuming handle is down
             // About 1.535. Outputs below 0.75 of this run straight up the shaft, and the rest bend
@@ -751,19 +751,19 @@ namespace ZenriVel.PixelEditor.Core
                     int idx = i / numStrings;
                     int offset = i % numStrings;
                     // offset calculations
-                    int circuit = (BottomStart ? i : arSize - i - 1);
+                    int circuit = (LeftStart ? i : arSize - i - 1);
                     float offsetX = (circuit + 0.5f) / arSize;
                     // Hook size shrinks linearly across columns. Which end is largest depends on
                     // the start side and on which way the cane faces (degrees -1).
-                    double scaleX = baseRadians * (BottomStart ^ degrees == -1 ? arSize - i - 1 : i);
+                    double scaleX = baseRadians * (LeftStart ^ degrees == -1 ? arSize - i - 1 : i);
                     double scaleY = (1 - cutoffPer) - scaleX;
 
                     for (int j = 0; j < nodesPerString; j++)
                     {
                         // Output offset calculations
-                        int perNode = RightStart == (offset % 2 == 0) ? nodesPerString - j - 1 : j;
-                        float outOff = (perNode + 0.5f) / nodesPerString;
-                        PropNodeClass node = new PropNodeClass(idx, chPerNode, circuit, perNode);
+                        int opNode = TopStart == (offset % 2 == 0) ? nodesPerString - j - 1 : j;
+                        float outOff = (opNode + 0.5f) / nodesPerString;
+                        PropNodeClass node = new PropNodeClass(idx, chPerNode, circuit, opNode);
                         // The channel position counts along the whole physical string: earlier
                         // runs in the same string come first.
                         SetNodeChannels(node, (offset * nodesPerString) + j);
@@ -824,7 +824,7 @@ namespace ZenriVel.PixelEditor.Core
                 {
                     int currPercent = 0;
                     int direction = 1; // starting up -- number of bulbs we're incrementing each time
-                    int circuit = (BottomStart ? i : Parm1 - i - 1);
+                    int circuit = (LeftStart ? i : Parm1 - i - 1);
                     // One node per string carries all of that string's bulbs, so every bulb shares
                     // the same channels.
                     PropNodeClass node = new PropNodeClass(i, chPerNode, circuit, 0);
@@ -836,7 +836,7 @@ namespace ZenriVel.PixelEditor.Core
                         // The loop runs totalNodes times, every run of every string. This matches
                         // the RGB branch bulb for bulb.
                         float outOff = (currPercent + 0.5f) / nodesPerString;
-                        float bulbPos = BottomStart ? bulbIndex : arSize - bulbIndex - 1;
+                        float bulbPos = LeftStart ? bulbIndex : arSize - bulbIndex - 1;
                         float offsetX = (bulbPos + 0.5f) / arSize;
                         if (degrees == 0)
                         {
@@ -845,7 +845,7 @@ namespace ZenriVel.PixelEditor.Core
                         else if ((degrees == -1) || (degrees == 1)) // Candycanes
                         {
                             // when left starting, the mini-offset goes down to 0 at the track right, else goes up to 100% at the track right. Scale Y similar
-                            double scaleX = baseRadians * (BottomStart ^ degrees == -1 ? arSize - bulbIndex - 1 : bulbIndex);
+                            double scaleX = baseRadians * (LeftStart ^ degrees == -1 ? arSize - bulbIndex - 1 : bulbIndex);
                             double scaleY = (1 - cutoffPer) - scaleX;
 
                             // Apply sinx and cosx here
@@ -904,8 +904,8 @@ namespace ZenriVel.PixelEditor.Core
 
             SetStringStartStyle(Parm1, chPerNode);
 
-            bool RightStart = StartLocation.EndsWith("Left");
-            bool TopStart = StartLocation.StartsWith("Bottom");
+            bool LeftStart = StartLocation.EndsWith("Left");
+            bool BottomStart = StartLocation.StartsWith("Bottom");
 
             if (StringType == PropStringType.RGB)
             {
@@ -917,8 +917,8 @@ namespace ZenriVel.PixelEditor.Core
                     for (int j = 0; j < nodesPerString; j++)
                     {
                         // Output offset calculations
-                        int opNode = RightStart != (offset % 2 == 0) ? nodesPerString - j - 1 : j;
-                        int opString = TopStart ? i : arSize - i - 1;
+                        int opNode = LeftStart != (offset % 2 == 0) ? nodesPerString - j - 1 : j;
+                        int opString = BottomStart ? i : arSize - i - 1;
                         PropNodeClass node = new PropNodeClass(idx, chPerNode, opNode, opString);
                         SetNodeChannels(node, (offset * nodesPerString) + j);
                         m_NodeList.Add(node);
@@ -938,7 +938,7 @@ namespace ZenriVel.PixelEditor.Core
                 {
                     int currPercent = 0;
                     int direction = 1; // starting up -- number of bulbs we're incrementing each time
-                    int circuit = (TopStart ? i : Parm1 - i - 1);
+                    int circuit = (BottomStart ? i : Parm1 - i - 1);
                     PropNodeClass node = new PropNodeClass(i, chPerNode, 0, circuit);
                     SetNodeChannels(node, 0);
                     m_NodeList.Add(node);
@@ -946,7 +946,7 @@ namespace ZenriVel.PixelEditor.Core
                     for (int Count = 0; Count < totalNodes; Count++)
                     {
                         float offsetX = (currPercent + 0.5f) / nodesPerString;
-                        float offsetY = ((TopStart ? bulbIndex : arSize - bulbIndex - 1) + 0.5f) / arSize;
+                        float offsetY = ((BottomStart ? bulbIndex : arSize - bulbIndex - 1) + 0.5f) / arSize;
                         node.AppendScreenCoord(offsetX - 0.5f, offsetY - 0.5f, 1);
                         currPercent += direction;
                         if ((currPercent < 0) || (currPercent >= nodesPerString))
@@ -1060,7 +1060,7 @@ namespace ZenriVel.PixelEditor.Core
         /// </summary>
         private void InitLines(PropLineType lineType, int nodesPerString)
         {
-            int nodeCount = 1;
+            int numStrings = 1;
 
             if (Parm2 < 1) return; // bad values
             m_LineType = lineType;
@@ -1071,11 +1071,11 @@ namespace ZenriVel.PixelEditor.Core
             Radians = 0;
 
             int chPerNode = ChannelsPerNode();
-            SetStringStartStyle(nodeCount, chPerNode);
+            SetStringStartStyle(numStrings, chPerNode);
 
             // Only one string is used. RGB gives nodesPerString one-bulb nodes; single-color gives
             // one node with every bulb on it.
-            CreateNodes(nodeCount, nodesPerString);
+            CreateNodes(numStrings, nodesPerString);
 
             if ((StartLocation == "Top") || (StartLocation == "Bottom"))
             {
@@ -1410,22 +1410,22 @@ namespace ZenriVel.PixelEditor.Core
                     for (int j = 0; j < strandsPerInnerLoop; j++)
                     {
                         // j is the ring offset we're working on.
-                        int perNode = OutsideStart == (offset % 2 == 0) ? strandsPerInnerLoop - j - 1 : j;
+                        int opNode = OutsideStart == (offset % 2 == 0) ? strandsPerInnerLoop - j - 1 : j;
                         double scale;
                         if (isSpoke)
                         {
                             // Spoke bulbs are spread from the center out to radius 0.5. With 4
                             // bulbs they sit at 0.125, 0.25, 0.375 and 0.5.
-                            scale = 0.5 * (perNode + 1) / strandsPerInnerLoop;
+                            scale = 0.5 * (opNode + 1) / strandsPerInnerLoop;
                         }
                         else
                         {
                             // Wreath rings are 0.02 apart, with the outermost at 0.5.
-                            scale = 0.5 - (0.02 * (strandsPerInnerLoop - perNode - 1));
+                            scale = 0.5 - (0.02 * (strandsPerInnerLoop - opNode - 1));
                         }
                         double radians = startRadians + (2.0 * Math.PI) * (ClockwiseStart ? i : totalCount - i) / totalCount;
 
-                        PropNodeClass node = new PropNodeClass(idx, chPerNode, ClockwiseStart ? i : totalCount - i - 1, perNode);
+                        PropNodeClass node = new PropNodeClass(idx, chPerNode, ClockwiseStart ? i : totalCount - i - 1, opNode);
                         SetNodeChannels(node, (offset * strandsPerInnerLoop) + j);
                         m_NodeList.Add(node);
 
@@ -1582,73 +1582,72 @@ namespace ZenriVel.PixelEditor.Core
             int totalCount = m_NodeList.Count;
 
             // The frame is two columns wider than its longer horizontal edge, with Parm2 rows.
-            int xOr0 = Math.Max(Parm1, Parm3) + 2;
+            int gridWidth = Math.Max(Parm1, Parm3) + 2;
             this.SetBufferSize(totalCount, 1);
 
             bool LeftStart = StartLocation.Contains("Left");
-            // "TopStart" is true for bottom starts and means row 0. Rows count upward from the
-            // bottom.
-            bool TopStart = StartLocation.StartsWith("Bottom");
-            bool ClockwiseStart = StartLocation.EndsWith("CCW");
+            // Rows count upward from the bottom, so a bottom start is row 0.
+            bool BottomStart = StartLocation.StartsWith("Bottom");
+            bool CounterClockwiseStart = StartLocation.EndsWith("CCW");
 
             const int GoingUp = 0;
             const int GoingRight = 1;
             const int GoingDown = 2;
             const int GoingLeft = 3;
-            // These tables are used crosswise below: ddY feeds x and ddX feeds y. So GoingUp moves
-            // y by +1 and GoingRight moves x by +1, each times inc.
-            int[] ddY = { 0, 1, 0, -1 };
-            int[] ddX = { 1, 0, -1, 0 };
+            // The x and y step of each direction: GoingUp moves y by +1 and GoingRight moves x by
+            // +1, each times inc.
+            int[] ddX = { 0, 1, 0, -1 };
+            int[] ddY = { 1, 0, -1, 0 };
 
 
 
-            int circuit = GoingUp;
-            int xPos = LeftStart ? 0 : xOr0 - 1;
-            int yPos = TopStart ? 0 : Parm2 - 1;
+            int direction = GoingUp;
+            int xPos = LeftStart ? 0 : gridWidth - 1;
+            int yPos = BottomStart ? 0 : Parm2 - 1;
 
-            int inc = (ClockwiseStart ? -1 : 1);
+            int inc = (CounterClockwiseStart ? -1 : 1);
             // At an edge the direction turns by 1 or 3 steps around the four directions, which is
             // one way or the other depending on the winding.
-            int incOffset = (ClockwiseStart ? 3 : 1);
+            int incOffset = (CounterClockwiseStart ? 3 : 1);
             switch (StartLocation)
             {
                 case "Top Left-CW":             // headed clockwise, going right
-                    circuit = GoingRight;
+                    direction = GoingRight;
                     // When the top and bottom edges differ in length, the start column shifts by
                     // the difference. That puts the start on the right corner.
                     xPos += Parm3 - Parm1;
                     break;
                 case "Top Right-CW":            // going down
-                    circuit = GoingDown;
+                    direction = GoingDown;
                     break;
                 case "Bottom Left-CW":          // going up
-                    circuit = GoingUp;
+                    direction = GoingUp;
                     break;
                 case "Bottom Right-CW":          // going left
-                    circuit = GoingLeft;
+                    direction = GoingLeft;
                     xPos += Parm3 - Parm1;
                     break;
                 case "Top Left-CCW":             // headed counter clockwise, going down
-                    circuit = GoingUp;
+                    direction = GoingUp;
                     break;
                 case "Top Right-CCW":            // going left
-                    circuit = GoingRight;
+                    direction = GoingRight;
                     xPos += Parm1 - Parm3;
                     break;
                 case "Bottom Left-CCW":          // going right
-                    circuit = GoingLeft;
+                    direction = GoingLeft;
                     xPos += Parm1 - Parm3;
                     break;
                 case "Bottom Right-CCW":          // going up
-                    circuit = GoingDown;
+                    direction = GoingDown;
                     break;
             }
 
 
 
-            // When set to start at the right, make all buffer X's into the reverse
+            // When winding counter-clockwise, make all buffer X's into the reverse
             // This allows for the same x and y calculations to be used regardless of starting position
-            int stringNum = (inc < 0) ? totalCount - 1 : 0;  //Backwards if we are at the right
+            int stringNum = (inc < 0) ? totalCount - 1 : 0;  //Backwards if counter-clockwise
             for (int i = 0; i < totalCount; i++)
             {
                 m_NodeList[i].BufferX = stringNum;  // different X unless we change the height of this thing!
@@ -1657,17 +1656,17 @@ namespace ZenriVel.PixelEditor.Core
 
                 for (int j = 0; j < nodesPerString; j++)
                 {
-                    m_NodeList[i].AppendScreenCoord((xPos + 0.5f) / xOr0 - 0.5f, (yPos + 0.5f) / Parm2 - 0.5f, 1);
+                    m_NodeList[i].AppendScreenCoord((xPos + 0.5f) / gridWidth - 0.5f, (yPos + 0.5f) / Parm2 - 0.5f, 1);
 
-                    int newX = xPos + (ddY[circuit] * inc);
-                    int newY = yPos + (ddX[circuit] * inc);
+                    int newX = xPos + (ddX[direction] * inc);
+                    int newY = yPos + (ddY[direction] * inc);
                     // Leaving the grid means a corner has been reached. The direction turns once
                     // and the step is retried from the same cell.
-                    if ((newX < 0) || (newX >= xOr0) || (newY < 0) || (newY >= Parm2))
+                    if ((newX < 0) || (newX >= gridWidth) || (newY < 0) || (newY >= Parm2))
                     {
-                        circuit = (circuit + incOffset) % 4;
-                        newX = xPos + (ddY[circuit] * inc);
-                        newY = yPos + (ddX[circuit] * inc);
+                        direction = (direction + incOffset) % 4;
+                        newX = xPos + (ddX[direction] * inc);
+                        newY = yPos + (ddY[direction] * inc);
                     }
 
                     xPos = newX;
