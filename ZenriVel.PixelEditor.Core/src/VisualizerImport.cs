@@ -62,7 +62,7 @@ namespace ZenriVel.PixelEditor.Core
             if (items_element == null)
                 items = new List<XElement>();
             else
-                items = items_element.Elements("Item").Select(node => node).ToList();
+                items = items_element.Elements("Item").ToList();
 
             PreviewClass newPreview = new PreviewClass();
             newPreview.Name = previewName;
@@ -100,7 +100,7 @@ namespace ZenriVel.PixelEditor.Core
             // entirely in that case.
             if (drawObjects != null && importWidth > 0.0f && importHeight > 0.0f)
             {
-                var drawObjectNodes = drawObjects.Elements("DrawObject").Select(node => node).ToList();
+                var drawObjectNodes = drawObjects.Elements("DrawObject").ToList();
 
                 foreach (var dobj in drawObjectNodes)
                 {
@@ -227,7 +227,7 @@ namespace ZenriVel.PixelEditor.Core
             peProp.StringType = PropStringType.RGB;
             peProp.BulbShape = PropBulbShapes.Circle;
             // Bulb size is capped at 100 for both preview and effect.
-            peProp.PreviewBulbSize = peProp.EffectBulbSize = Math.Min(100, bulbSize);
+            peProp.PreviewBulbSize = peProp.EffectBulbSize = Math.Min(PropClass.MaxBulbSize, bulbSize);
 
 
             LoadBulbs(peProp, points);
@@ -269,7 +269,7 @@ namespace ZenriVel.PixelEditor.Core
             peProp.SequenceMethod = PropSequenceMethod.PixelEditor;
             peProp.StringType = PropStringType.RGB;
             peProp.BulbShape = PropBulbShapes.Circle;
-            peProp.PreviewBulbSize = peProp.EffectBulbSize = Math.Min(100, bulbSize);
+            peProp.PreviewBulbSize = peProp.EffectBulbSize = Math.Min(PropClass.MaxBulbSize, bulbSize);
 
 
             LoadBulbs(peProp, points);
@@ -333,10 +333,10 @@ namespace ZenriVel.PixelEditor.Core
                 int floodOpacity = Convert.ToInt32(GetAttr(fixture, "Max_Opacity", "100"));
 
                 // Percent to 0-255, e.g. 35 gives 89; values above 100 wrap when cast to byte.
-                peProp.Opacity = (byte)((int)255 * floodOpacity / 100);
+                peProp.Opacity = (byte)(255 * floodOpacity / 100);
                 peProp.BulbShape = PropBulbShapes.OldBulb;
                 // Floods draw at double the file bulb size, still capped at 100.
-                peProp.PreviewBulbSize = peProp.EffectBulbSize = Math.Min(100, bulbSize * 2);
+                peProp.PreviewBulbSize = peProp.EffectBulbSize = Math.Min(PropClass.MaxBulbSize, bulbSize * 2);
             }
             else
             {
@@ -345,7 +345,7 @@ namespace ZenriVel.PixelEditor.Core
                 // minus 2.
                 peProp.BulbShape = bulbShape < 2 ? PropBulbShapes.Circle : (PropBulbShapes)(bulbShape - 2);
 
-                peProp.PreviewBulbSize = peProp.EffectBulbSize = Math.Min(100, bulbSize);
+                peProp.PreviewBulbSize = peProp.EffectBulbSize = Math.Min(PropClass.MaxBulbSize, bulbSize);
             }
 
             LoadBulbs(peProp, points);
@@ -394,7 +394,7 @@ namespace ZenriVel.PixelEditor.Core
             peProp.BulbShape = bulbShape < 2 ? PropBulbShapes.Circle : (PropBulbShapes)(bulbShape - 2);
 
             // Strings draw at double the bulb size, capped at 100.
-            peProp.PreviewBulbSize = peProp.EffectBulbSize = Math.Min(100, bulbSize * 2);
+            peProp.PreviewBulbSize = peProp.EffectBulbSize = Math.Min(PropClass.MaxBulbSize, bulbSize * 2);
 
             if (hotPts == 1)
             {
@@ -495,15 +495,13 @@ namespace ZenriVel.PixelEditor.Core
             // null.
             if (string.IsNullOrEmpty(propName)) return null;
 
-            PropClass newprop = new PropClass
+            return new PropClass
             {
                 Name = propName,
                 Comment = GetAttr(fixture, "Comment", string.Empty),
                 ShapeType = PropShapeType.Predefined,
                 StartLocation = "n/a"
             }; //Start out with an empty Prop.
-
-            return newprop;
         }
 
         /// <summary>
@@ -560,7 +558,7 @@ namespace ZenriVel.PixelEditor.Core
         {
             //Parse the massive railway they call an 'object definition' into something we can use as virtual channels.
 
-            var channelNodes = fixture.Descendants("Channel").Select(node => node);
+            var channelNodes = fixture.Descendants("Channel");
             List<string> grid = new List<string>();
             List<string> strings = new List<string>();
 
