@@ -250,8 +250,7 @@ namespace ZenriVel.PixelEditor.Core
 			{
 				if (pair.Value.Count > 1)
 				{
-					string s = SequenceClass.ChannelString2UserString(pair.Key);
-					sb.AppendLine(s + " is shared by " + string.Join(", ", pair.Value.ToArray()));
+					sb.AppendLine(SequenceClass.ChannelString2UserString(pair.Key) + " is shared by " + string.Join(", ", pair.Value.ToArray()));
 					warningcount++;
 					// Output is capped at 100 shared channels so a badly configured layout does
 					// not produce a huge report.
