@@ -68,7 +68,7 @@ namespace ZenriVel.PixelEditor.Core
 
         /// <summary>
         /// This routine converts a long pathname into something that fits into a given number of characters by 
-        /// (a) removing consecutive folders and replacing with "..." and (b) cutting out middle letters 
+        /// (a) removing consecutive folders and replacing with "..." and (b) cutting off the end 
         /// of the filename (if necessary). 
         /// 
         /// If the filename fits already, nothing is converted
