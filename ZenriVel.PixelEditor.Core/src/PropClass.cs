@@ -1086,20 +1086,20 @@ namespace ZenriVel.PixelEditor.Core
                 this.SetBufferSize(m_NodeList.Count, 1);
             }
 
-            int lineCount = LinePointsRequired(lineType, Parm1);
+            int pointCount = LinePointsRequired(lineType, Parm1);
             // Extra saved points beyond what the segment count needs are discarded. Missing points
             // are filled in below.
-            if (m_LinePoints.Count > lineCount)
+            if (m_LinePoints.Count > pointCount)
             {
-                m_LinePoints.RemoveRange(lineCount, m_LinePoints.Count - lineCount);
+                m_LinePoints.RemoveRange(pointCount, m_LinePoints.Count - pointCount);
             }
 
             // Grab segment count points
-            double degreePerSegment = 2 * Math.PI / lineCount;
+            double radiansPerSegment = 2 * Math.PI / pointCount;
             double radius = 0.5;
-            for (int i = m_LinePoints.Count; i < lineCount; i++)
+            for (int i = m_LinePoints.Count; i < pointCount; i++)
             {
-                double angle = degreePerSegment * i;
+                double angle = radiansPerSegment * i;
                 float x = (float)(radius * Math.Sin(angle));
                 float y = (float)(radius * Math.Cos(angle)); // using rotation of -y so it looks right
                 m_LinePoints.Add(new PointF(x, y));
@@ -1543,9 +1543,9 @@ namespace ZenriVel.PixelEditor.Core
                     double firstCornerOffset = (double)firstPoint / (double)numPoints;
                     double secondCornerOffset = (double)secondPoint / (double)numPoints;
 
-                    double leftLessThanRight = baseOffset - firstCornerOffset;
+                    double pastFirstCorner = baseOffset - firstCornerOffset;
 
-                    double onLineBetween = leftLessThanRight / pointStep;
+                    double onLineBetween = pastFirstCorner / pointStep;
 
                     double firstRadius = firstPoint % 2 == 0 ? distFromCenterOuter : distFromCenterInner;
                     double xAtLeft = firstRadius * Math.Sin((firstCornerOffset) * 2.0 * Math.PI);
