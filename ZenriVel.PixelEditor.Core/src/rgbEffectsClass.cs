@@ -196,14 +196,14 @@ namespace ZenriVel.PixelEditor.Core {
         /// </summary>
         public void LoadXlights3Parms(String effectName, Dictionary<String, String> dicParms) {
             //before setting any parms, we want to config the palette
-            Color firstColor = Color.White;
+            Color lastActiveColor = Color.White;
             for (int pal = 1; pal <= 6; pal++) {
                 var color = ColorTranslator.FromHtml(dicParms["BUTTON_Palette" + pal]);
                 var active = dicParms["CHECKBOX_Palette" + pal] != "0";
                 m_buffer.AddPaletteEntry(color, color, active);
                 if (active) {
-                    // The last active colour wins, despite the variable's name.
-                    firstColor = color;
+                    // The last active colour wins.
+                    lastActiveColor = color;
                 }
             }
 
@@ -220,7 +220,7 @@ namespace ZenriVel.PixelEditor.Core {
                     break;
                 case "Color Wash":
                     // A Color Wash whose only colour is black is imported as "none".
-                    if (m_buffer.ColorCount == 1 && firstColor.R == 0 && firstColor.G == 0 && firstColor.B == 0) {
+                    if (m_buffer.ColorCount == 1 && lastActiveColor.R == 0 && lastActiveColor.G == 0 && lastActiveColor.B == 0) {
                         StartEffect("none", 0, 0);
                     } else {
                         StartEffect("colorwash", 0, 0);
@@ -277,7 +277,7 @@ namespace ZenriVel.PixelEditor.Core {
                 eff.Dispose();
             }
             effects.Clear();
-            ((rgbArrayClass)m_buffer).Dispose();
+            m_buffer.Dispose();
         }
     }
 }
