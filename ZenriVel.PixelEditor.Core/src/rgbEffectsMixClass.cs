@@ -199,7 +199,7 @@ namespace ZenriVel.PixelEditor.Core {
 
         /// <summary>
         /// Same as Parms2String() but with specified effect1 and 2.
-        /// Used by EffectMixDlg.computePreviewEffects() to build an effect string.
+        /// Used by SequencePropPE.ImportSESequence() to build an effect string.
         /// </summary>
         internal string Parms2String(string effect1name, string effect1parms, string effect2name, string effect2parms) {
             return MixType + "|"
@@ -325,18 +325,18 @@ namespace ZenriVel.PixelEditor.Core {
                 c = GetMixedColor(x, y, MixType, MixPercent);
                 break;
             case MixChannel.left:
-                c = ((rgbArrayClass)EffectGenerators[0].buffer).GetColor(x, y);
+                c = EffectGenerators[0].buffer.GetColor(x, y);
                 break;
             case MixChannel.right:
-                c = ((rgbArrayClass)EffectGenerators[1].buffer).GetColor(x, y);
+                c = EffectGenerators[1].buffer.GetColor(x, y);
                 break;
             }
             return ColorUtils.Darken(c, Brightness);
         }
 
         public Color GetMixedColor(int x,int y,MixType mixType,int mixPercent) {
-            var c1 = ((rgbArrayClass)EffectGenerators[0].buffer).GetColor(x,y);
-            var c2 = ((rgbArrayClass)EffectGenerators[1].buffer).GetColor(x,y);
+            var c1 = EffectGenerators[0].buffer.GetColor(x,y);
+            var c2 = EffectGenerators[1].buffer.GetColor(x,y);
             // special case TopDown and LeftToRight - split the output at the mix percent
             Color cOut;
             if (mixType == MixType.TopDown) {
@@ -358,14 +358,14 @@ namespace ZenriVel.PixelEditor.Core {
                 cOut = ColorUtils.MixColors(c1,c2,mixType,mixPercent);
             }
 
-            var ii = cOut.R + cOut.G + cOut.B;
+            var intensity = cOut.R + cOut.G + cOut.B;
 
             // Handle Sparkle here.
             // We sparkle any pixel with a an output intensity between 50 & 600 out
             // of a maximum intensity of 765.
             var sparkle = Sparkle.GetValue(EffectGenerators[0].buffer.TimeRatio);
             if (sparkle > 0) {
-                if (50 < ii && ii  < 600) {
+                if (50 < intensity && intensity  < 600) {
                     int fetch = sparkleState.FetchAndIncr(x,y);
                     // Pixel values 2..6 form a brighten ramp of 33, 67, white, 67, 33. A larger
                     // sparkle shrinks the modulus and so makes the ramp recur more often: sparkle
@@ -431,10 +431,10 @@ namespace ZenriVel.PixelEditor.Core {
             // remaining entries are key=value settings. Effect 1 reads keys prefixed "E1_" and
             // effect 2 keys prefixed "E2_".
             for (int idx = 0 ; idx < 2 ; ++idx) {
-                var effect1 = parms[idx];
+                var effectName = parms[idx];
                 var prefix = "E" + (idx+1) + "_";
                 var dic = XlightsParms2Dic(prefix,parms);
-                EffectGenerators[idx].LoadXlights3Parms(effect1,dic);
+                EffectGenerators[idx].LoadXlights3Parms(effectName,dic);
             }
 
             string svalue;
@@ -504,17 +504,17 @@ namespace ZenriVel.PixelEditor.Core {
                 Sparkle.SetLockedValue((200 - Convert.ToInt32(svalue))*100/190);
             }
 
-            int ttt;
+            int brightnessPercent;
             if (edict.TryGetValue("SLIDER_Brightness", out svalue)) {
-                ttt = Convert.ToInt32(svalue);
-                // 100 or more means full brightness; anything lower becomes manual at ttt/5, so 60
-                // gives 12, a factor of 12/20 = 0.6 in GetMixedColor.
-                if (ttt >= 100) {
+                brightnessPercent = Convert.ToInt32(svalue);
+                // 100 or more means full brightness; anything lower becomes manual at
+                // brightnessPercent/5, so 60 gives 12, a factor of 12/20 = 0.6 in GetMixedColor.
+                if (brightnessPercent >= 100) {
                     BrightnessMode = MixBrightnessMode.full;
                     BrightnessModeValue = BrightnessModeValueMax;
                 } else {
                     BrightnessMode = MixBrightnessMode.manual;
-                    BrightnessModeValue = ttt / 5;
+                    BrightnessModeValue = brightnessPercent / 5;
                 }
             }
         }
