@@ -195,11 +195,11 @@ namespace ZenriVel.PixelEditor.Core
             {
                 foreach (PropNodeClass node in prop.NodeList)
                 {
-                    for (int nodeIdx = 0; nodeIdx < node.ChannelCount; nodeIdx++)
+                    for (int channelIdx = 0; channelIdx < node.ChannelCount; channelIdx++)
                     {
                         // Sums the counts that ClearMigratedChannel returns for every channel of
                         // every node.
-                        cnt += this.Sequence.ClearMigratedChannel(node.Channels[nodeIdx]);
+                        cnt += this.Sequence.ClearMigratedChannel(node.Channels[channelIdx]);
                     }
                 }
             }
@@ -233,9 +233,9 @@ namespace ZenriVel.PixelEditor.Core
             SequencePropSE se = new SequencePropSE(prop, Sequence);
             // There are three slots per buffer cell, one each for red, green and blue; a 4 by 3
             // buffer gives 36 slots.
-            int node_cnt = prop.BufferHt * prop.BufferWi * 3;
-            SeqEventCollectionSE[] events = new SeqEventCollectionSE[node_cnt];
-            IChannel ch, cu, cv;
+            int slotCount = prop.BufferHt * prop.BufferWi * 3;
+            SeqEventCollectionSE[] events = new SeqEventCollectionSE[slotCount];
+            IChannel redChannel, greenChannel, blueChannel;
 
             foreach (PropNodeClass node in prop.NodeList)
             {
@@ -248,13 +248,13 @@ namespace ZenriVel.PixelEditor.Core
                 {
                     // The prop's offsetR, offsetG and offsetB choose which of the node's channels
                     // feeds red, green and blue.
-                    ch = this.Sequence.FindSEChannel(node.Channels[prop.offsetR]);
-                    cu = this.Sequence.FindSEChannel(node.Channels[prop.offsetG]);
-                    cv = this.Sequence.FindSEChannel(node.Channels[prop.offsetB]);
+                    redChannel = this.Sequence.FindSEChannel(node.Channels[prop.offsetR]);
+                    greenChannel = this.Sequence.FindSEChannel(node.Channels[prop.offsetG]);
+                    blueChannel = this.Sequence.FindSEChannel(node.Channels[prop.offsetB]);
 
-                    events[idx] = new SeqEventCollectionSE(se, ch);
-                    events[idx + 1] = new SeqEventCollectionSE(se, cu);
-                    events[idx + 2] = new SeqEventCollectionSE(se, cv);
+                    events[idx] = new SeqEventCollectionSE(se, redChannel);
+                    events[idx + 1] = new SeqEventCollectionSE(se, greenChannel);
+                    events[idx + 2] = new SeqEventCollectionSE(se, blueChannel);
                 }
             }
 
