@@ -104,18 +104,18 @@ namespace ZenriVel.PixelEditor.Core {
                                 break;
                             case enumEffectType.EFFECT_TYPE_TWINKLE: {
                                     // The twinkle starts randomly on or off and flips after a
-                                    // random 100..499 ms, converted to ticks; while off is 0 the
+                                    // random 100..499 ms, converted to ticks; while lit is 0 the
                                     // ramp value is multiplied to zero. Because the Random is
                                     // shared and static, each recalculation produces a different
                                     // pattern.
-                                    int off = random.Next(2);
+                                    int lit = random.Next(2);
                                     int twinktick = ((random.Next(twinkleperiod) + 100) / (int)EffectBaseClass.TimerMilliseconds);
                                     for (var tick = 0 ; tick < evtticks ; ++tick) {
-                                        var intensity = Math.Min(255, (int)((((double)(tick) / evtticks) * intensityrange + startIntensity) * 2.55 + 0.01) * off);
+                                        var intensity = Math.Min(255, (int)((((double)(tick) / evtticks) * intensityrange + startIntensity) * 2.55 + 0.01) * lit);
                                         IntensityData[startTick + tick] = (byte)intensity;
                                         --twinktick;
                                         if (twinktick <= 0) {
-                                            off = 1 - off;
+                                            lit = 1 - lit;
                                             twinktick = ((random.Next(twinkleperiod) + 100) / (int)EffectBaseClass.TimerMilliseconds);
                                         }
                                     }
@@ -126,8 +126,8 @@ namespace ZenriVel.PixelEditor.Core {
                                         // Parity is taken from the absolute tick, so odd ticks are
                                         // lit and even ticks dark, and neighbouring shimmer events
                                         // stay in phase.
-                                        var playingspotnum = (startTick + tick) & 1;
-                                        var intensity = Math.Min(255, (int)((((double)(tick) / evtticks) * intensityrange + startIntensity) * 2.55 + 0.01)*playingspotnum);
+                                        var lit = (startTick + tick) & 1;
+                                        var intensity = Math.Min(255, (int)((((double)(tick) / evtticks) * intensityrange + startIntensity) * 2.55 + 0.01)*lit);
                                         IntensityData[startTick + tick] = (byte)intensity;
                                     }
                                     break;
