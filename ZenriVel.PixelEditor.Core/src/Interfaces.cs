@@ -26,18 +26,15 @@ namespace ZenriVel.PixelEditor.Core
         Color GetMixedColor(MixChannel mixIdx, int x, int y);
 
         /// <summary>
-        /// Runs the object one time only.  The filtering code is a bit whacky because we let the audio engine call the render tick when it thinks is the right time,
-        /// as we dont have a true multi-threaded environment and cant force the timer - which calls DoTick - to be the rigteous timer the routines say it should be.
+        /// Runs the object one time only.
         /// </summary>
-        /// <param name="actualtick">Time in ms of the effect.  Used for filtering - actual time here is rounded to the nearest frametime, then tested to see if it is schedule
-        /// for playback on the given frame by seeing if it is on the frametime "unit".  So, if teh frame interval if 25 msec, then the frame at 0 will be rendered, then the calls
-        /// at 1-24 will be dropped.  When the call sequence hits 25, it will be rendered, and 26-49 dropped, 50 rendered, 51-74 dropped, and so on.</param>
+        /// <param name="actualtick">The tick to render; a negative value steps one tick on from the last.</param>
         void DoTick(int actualtick = -1);
     }
 
 
 
-    // Name of the color under the right or left mouse button right now.
+    // Which output to read: effect 1 (left), effect 2 (right) or the two mixed.
     public enum MixChannel
     {
         /// <summary>
