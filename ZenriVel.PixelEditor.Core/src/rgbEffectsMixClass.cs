@@ -343,16 +343,16 @@ namespace ZenriVel.PixelEditor.Core {
                 // Effect 1 fills the top rows. With height 10 and mixPercent 30 the split is 10 -
                 // 300/100 = 7, so rows 0..6 come from effect 1 and rows 7..9 from effect 2; 0% is
                 // all effect 1 and 100% all effect 2. The dimensions come from effect 1's buffer.
-                int toppercent1 = EffectGenerators[0].buffer.height
+                int effect1Rows = EffectGenerators[0].buffer.height
                                   - EffectGenerators[0].buffer.height * mixPercent / 100;
-                cOut = y < toppercent1 ? c1 : c2;  // first percent is top
+                cOut = y < effect1Rows ? c1 : c2;  // first percent is top
             }
             else if (mixType == MixType.LeftToRight) {
                 // Same split along columns: with width 20 and mixPercent 25 the split is 20 - 5 =
                 // 15, so columns 0..14 show effect 1.
-                int leftpercent1 =  EffectGenerators[0].buffer.width
-                                    - EffectGenerators[0].buffer.width * mixPercent / 100;
-                cOut = x < leftpercent1 ? c1 : c2;
+                int effect1Columns =  EffectGenerators[0].buffer.width
+                                      - EffectGenerators[0].buffer.width * mixPercent / 100;
+                cOut = x < effect1Columns ? c1 : c2;
             }
             else {
                 cOut = ColorUtils.MixColors(c1,c2,mixType,mixPercent);
