@@ -32,9 +32,9 @@ namespace ZenriVel.PixelEditor.Core
             // re-initialised since the last clear; otherwise the whole list is rebuilt.
             if (totalTicks == TotalTicks && channelCount == ChannelCount && (PropOrGroup.LastInitTime <= m_LastClearTime))
             {
-                foreach (var ch in m_IntensityData)
+                foreach (var tickData in m_IntensityData)
                 {
-                    Array.Clear(ch, 0, ch.Length);
+                    Array.Clear(tickData, 0, tickData.Length);
                 }
             }
             else
